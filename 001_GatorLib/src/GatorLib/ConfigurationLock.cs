@@ -1,0 +1,343 @@
+namespace GatorLib
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Globalization;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [ComVisible(true)]
+    public class ConfigurationLock
+    {
+        [CompilerGenerated]
+        private bool _isFilledField;
+        private byte[] _configHash;
+        private string _configName;
+        public List<Profile> Profiles;
+        [CompilerGenerated]
+        private bool _readFromLockField;
+        private readonly bool[] _profilesVisible;
+        private byte _silentAlarmModifier;
+        public List<User> Users;
+        public LockTypes LockType;
+        public static int CODE_DIGITS_MAX = 8;
+        [CompilerGenerated]
+        private ushort _motorCounter;
+
+        /// <summary>
+        /// Counts are checked as minimums, so longer lists and a longer hash are accepted and kept
+        /// as passed. The lists and arrays are stored by reference, not copied.
+        /// </summary>
+        public ConfigurationLock(List<Profile> profiles, List<User> users, byte silentAlarmModifier, LOCK_TYPES lockType, byte[] configHash, string configName, bool[] profilesVisible)
+        {
+            if (profiles == null)
+            {
+                throw new ArgumentNullException("profiles");
+            }
+            if (users == null)
+            {
+                throw new ArgumentNullException("users");
+            }
+            if (configHash == null)
+            {
+                throw new ArgumentNullException("configHash");
+            }
+            if (profilesVisible == null)
+            {
+                throw new ArgumentNullException("profilesVisible");
+            }
+            // 0x11 is 17 profiles and 0x34 is 52 users; the getters index by byte id, so fewer
+            // entries would make valid ids fail.
+            if (profiles.Count < 0x11)
+            {
+                throw new ArgumentException("Profiles array must be of length " + 0x11);
+            }
+            if (users.Count < 0x34)
+            {
+                throw new ArgumentException("Users array must be of length " + 0x34);
+            }
+            if (configHash.Length < 4)
+            {
+                throw new ArgumentException("Config hash must be of length " + 4);
+            }
+            // configName is not null-checked, so a null name throws NullReferenceException here
+            // rather than ArgumentNullException.
+            if (configName.Length > 12)
+            {
+                throw new ArgumentException("Length of config name must not exceed " + 12);
+            }
+            this.Profiles = profiles;
+            this.Users = users;
+            this._silentAlarmModifier = silentAlarmModifier;
+            this.LockType = new LockTypes(lockType);
+            this._configHash = configHash;
+            this._configName = configName;
+            // Pads the name with trailing spaces to exactly 12 characters, e.g. "ABC" becomes
+            // "ABC" plus nine spaces.
+            if (this._configName.Length < 12)
+            {
+                for (int i = 0; i < (12 - this._configName.Length); i++)
+                {
+                    this._configName = this._configName + " ";
+                }
+            }
+            // Users passed in here are not subscribed to PIDChangedEvent, unlike in the other
+            // constructor, so a profile change on them does not relink the profile.
+            this._profilesVisible = profilesVisible;
+        }
+
+        /// <summary>
+        /// Builds a default configuration with each profile and user id equal to its list index,
+        /// which User_PIDChangedEvent relies on.
+        /// </summary>
+        public ConfigurationLock(GarteLor.CommonHelpersSTD.Localization localizer)
+        {
+            this.Profiles = new List<Profile>(0x11);
+            for (int i = 0; i < 0x11; i++)
+            {
+                this.Profiles.Add(new Profile((byte) i, localizer));
+            }
+            this.Users = new List<User>(0x34);
+            for (int j = 0; j < 0x34; j++)
+            {
+                User item = new User((byte) j, localizer);
+                // Subscribing keeps each user's profile object in step with its profile id.
+                item.PIDChangedEvent += new User.PIDChangedDelegate(this.User_PIDChangedEvent);
+                this.Users.Add(item);
+            }
+            this._silentAlarmModifier = 0;
+            this.LockType = new LockTypes(LOCK_TYPES.INVALID);
+            this._configHash = new byte[4];
+            // The default name is already 12 characters, so the padding loop below runs zero
+            // times.
+            this._configName = "000000000000";
+            for (int k = 0; k < ((12 - this._configName.Length) - 1); k++)
+            {
+                this._configName = this._configName + " ";
+            }
+            this._profilesVisible = new bool[0x11];
+            for (int m = 0; m < this._profilesVisible.Length; m++)
+            {
+                this._profilesVisible[m] = true;
+            }
+        }
+
+        /// <summary>
+        /// Returns a copy, so callers cannot change the stored hash through the result.
+        /// </summary>
+        public byte[] getConfigHash()
+        {
+            byte[] sourceArray = new byte[this._configHash.Length];
+            Array.Copy(this._configHash, sourceArray, this._configHash.Length);
+            return sourceArray;
+        }
+
+        public string getConfigName() => 
+            this._configName;
+
+        public Profile getProfile(byte pid)
+        {
+            if (pid >= this.Profiles.Count)
+            {
+                throw new ArgumentOutOfRangeException("pid");
+            }
+            return this.Profiles[pid];
+        }
+
+        public bool getProfileVisible(byte pid)
+        {
+            if (pid >= this.Profiles.Count)
+            {
+                // Ids run from 0 to Count - 1; the message's upper bound is Count itself.
+                throw new ArgumentOutOfRangeException("PID must range from 00 to " + this.Profiles.Count);
+            }
+            return this._profilesVisible[pid];
+        }
+
+        /// <summary>
+        /// Returns the designators of visible profiles in profile order; an empty array if none is
+        /// visible.
+        /// </summary>
+        public string[] getProfilesVisible()
+        {
+            List<string> list = new List<string>();
+            for (int i = 0; i < this._profilesVisible.Length; i++)
+            {
+                if (this._profilesVisible[i])
+                {
+                    list.Add(this.Profiles[i].ProfileDesignator);
+                }
+            }
+            return list.ToArray();
+        }
+
+        public User getUser(byte uid)
+        {
+            if (uid >= this.Users.Count)
+            {
+                throw new ArgumentOutOfRangeException("uid");
+            }
+            return this.Users[uid];
+        }
+
+        /// <summary>
+        /// The name argument is not used; every profile is made visible.
+        /// </summary>
+        private void setProfilesVisibleInConfig(string configName)
+        {
+            for (int i = 0; i < this._profilesVisible.Length; i++)
+            {
+                this._profilesVisible[i] = true;
+            }
+        }
+
+        /// <summary>
+        /// Stores the array itself without a length check; ConfigHash reads its length afterwards.
+        /// </summary>
+        public void setConfigHash(byte[] configHash)
+        {
+            this._configHash = configHash;
+        }
+
+        /// <summary>
+        /// uid and pid are used as list indexes, so both must be within the list sizes.
+        /// </summary>
+        private void User_PIDChangedEvent(byte uid, byte pid)
+        {
+            this.Users[uid].setUserProfile(this.Profiles[pid]);
+        }
+
+        /// <summary>
+        /// Hex form, two uppercase digits per byte, e.g. {0x0A,0xFF,0x00,0x12} gives "0AFF0012".
+        /// </summary>
+        public string ConfigHash
+        {
+            get
+            {
+                string str = "";
+                for (int i = 0; i < this._configHash.Length; i++)
+                {
+                    str = str + this._configHash[i].ToString("X2");
+                }
+                return str;
+            }
+            set
+            {
+                // Limit is 8 hex characters for 4 bytes. A shorter string makes Substring throw
+                // once i * 2 + 2 passes its length.
+                if (value.Length > 8)
+                {
+                    throw new ArgumentException("Configuration Hash cannot be larger than " + 4);
+                }
+                for (int i = 0; i < this._configHash.Length; i++)
+                {
+                    this._configHash[i] = byte.Parse(value.Substring(i * 2, 2), NumberStyles.HexNumber);
+                }
+            }
+        }
+
+        public string ConfigName
+        {
+            get => 
+                this._configName;
+            // Unlike the constructor, the setter does not pad the name to 12 characters.
+            set
+            {
+                if (value.Length > 12)
+                {
+                    throw new ArgumentException("Configuration name cannot be longer than " + 12);
+                }
+                this._configName = value;
+                this.setProfilesVisibleInConfig(this._configName);
+            }
+        }
+
+        public bool isFilled
+        {
+            [CompilerGenerated]
+            get => 
+                this._isFilledField;
+            [CompilerGenerated]
+            set
+            {
+                this._isFilledField = value;
+            }
+        }
+
+        public ushort MotorCounter
+        {
+            [CompilerGenerated]
+            get => 
+                this._motorCounter;
+            [CompilerGenerated]
+            set
+            {
+                this._motorCounter = value;
+            }
+        }
+
+        public bool readFromLock
+        {
+            [CompilerGenerated]
+            get => 
+                this._readFromLockField;
+            [CompilerGenerated]
+            set
+            {
+                this._readFromLockField = value;
+            }
+        }
+
+        public byte SilentAlarmModifier
+        {
+            get => 
+                this._silentAlarmModifier;
+            set
+            {
+                // Accepts 0 to 9; anything higher throws and leaves the old value.
+                if (value <= 9)
+                {
+                    this._silentAlarmModifier = value;
+                }
+                else
+                {
+                    throw new ArgumentOutOfRangeException("SilentAlarmModifier");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Wraps LOCK_TYPES so the name can be read as a string through LockTypeString.
+        /// </summary>
+        public class LockTypes
+        {
+            public LOCK_TYPES LockType;
+
+            public LockTypes()
+            {
+                this.LockType = ConfigurationLock.LOCK_TYPES.INVALID;
+            }
+
+            public LockTypes(ConfigurationLock.LOCK_TYPES lockType)
+            {
+                this.LockType = lockType;
+            }
+
+            public string LockTypeString =>
+                this.LockType.ToString();
+        }
+
+        /// <summary>
+        /// The underlying byte values are the lock models' numbers, with 0xFF meaning no valid
+        /// type.
+        /// </summary>
+        public enum LOCK_TYPES : byte
+        {
+            GATOR_3000 = 3,
+            GATOR_6000 = 6,
+            GATOR_8000 = 8,
+            GATOR_9000 = 9,
+            INVALID = 0xff
+        }
+    }
+}

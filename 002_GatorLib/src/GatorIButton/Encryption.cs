@@ -1,0 +1,10 @@
+namespace GatorIButton
+{
+    class Encryption
+    {
+        public Encryption()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,356 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+
+namespace GatorLib
+{
+    /// <summary>
+    /// Daylight-saving settings plus a 35-entry table of switch dates, one entry per year starting
+    /// at the base year.
+    /// </summary>
+    [ComVisible(true)]
+    public class DST
+    {
+        private DSTTableEntry[] _dstTable;
+        
+        private byte _baseYear;
+
+        public bool DSTEnabled { get; set; }
+        public bool NorthernHemisphere { get; set; }
+        public bool SummerWinterNext { get; set; }
+        public byte LastChangedYear { get; set; }
+        //true if summer entry was changed in the meantime (no update necessary)
+        public bool SummerChanged { get; set; }
+        //true if winter entry was changed in the meantime
+        public bool WinterChanged { get; set; }
+
+        public int BaseYear 
+        { 
+            // The year is stored as an offset from 2000 in one byte. For example, 2024 is stored
+            // as 24.
+            get { return _baseYear + 2000; } 
+            set
+            {
+                // The assignment after this block always overwrites _baseYear, so an input of 0
+                // ends up as (byte)(0 - 2000).
+                if (value == 0)
+                {
+                    _baseYear = 1; // base year is always > 0
+                }
+                _baseYear = (byte)(value - 2000);
+            }
+        }
+
+        public DST(DSTTableEntry[] dstTable, bool dSTEnabled, bool northernHemisphere, bool summerWinterNext, byte lastChangedYear, bool summerChanged, bool winterChanged, byte baseYear)
+        {
+            if (dstTable == null)
+            {
+                throw new ArgumentNullException("dstTable");
+            }
+            if (dstTable.Length != 35)
+            {
+                throw new ArgumentException("DST table must be of length " + 35);
+            }
+            _dstTable = dstTable;
+            DSTEnabled = dSTEnabled;
+            NorthernHemisphere = northernHemisphere;
+            SummerWinterNext = summerWinterNext;
+            LastChangedYear = lastChangedYear;
+            SummerChanged = summerChanged;
+            WinterChanged = winterChanged;
+            // Goes through the BaseYear setter, which subtracts 2000 from the byte given here.
+            BaseYear = baseYear;
+        }
+
+        public DST()
+        {
+            // Default tables start at the current year and cover the next 35 years.
+            _baseYear = (byte)(DateTime.Now.Year - 2000);
+            // Creates the entries first, because calculateDSTTable writes into existing entries.
+            createEmptyDSTTable(_baseYear);
+            calculateDSTTable(_baseYear);
+            DSTEnabled = false;
+            NorthernHemisphere = true;
+            SummerWinterNext = true;
+            LastChangedYear = 0;
+            SummerChanged = false;
+            WinterChanged = false;
+        }
+
+        public void setDSTTable(DSTTableEntry[] dstTable)
+        {
+            if (dstTable.Length != 35)
+            {
+                throw new ArgumentException("DST table must be of length " + 35);
+            }
+            _dstTable = dstTable;
+        }
+
+        private DateTime calculateDSTSummer(int year)
+        {
+            DateTime summerDST;
+            // Summer switch: the last Sunday of March at 02:00.
+            int month = 3; // march
+            DateTime tmp = DateTime.Now; // just to avoid compiler error
+
+            int dayMonth = DateTime.DaysInMonth(year, month);
+            // Searches backward from the end of the month. For example, 2024 stops at March 31, a
+            // Sunday.
+            for (int i = dayMonth; i > 0; i--)
+            {
+                tmp = new DateTime(year, month, i, 2, 0, 0);
+                if (tmp.DayOfWeek == DayOfWeek.Sunday)
+                {
+                    break;
+                }
+
+            }
+            summerDST = tmp;
+
+            return summerDST;
+        }
+
+        private DateTime calculateDSTWinter(int year)
+        {
+            DateTime winterDST;
+            // Winter switch: the last Sunday of October at 03:00.
+            int month = 10; // october
+            DateTime tmp = DateTime.Now; //just to avoid compiler error
+
+            int dayMonth = DateTime.DaysInMonth(year, month);
+            for (int i = dayMonth; i > 0; i--)
+            {
+                tmp = new DateTime(year, month, i, 3, 0, 0);
+                if (tmp.DayOfWeek == DayOfWeek.Sunday)
+                {
+                    break;
+                }
+
+            }
+            winterDST = tmp;
+
+            return winterDST;
+        }
+
+        /// <summary>
+        /// Recomputes the switch dates for years 2000+baseYear through 2000+baseYear+34. Each entry
+        /// keeps its own stored year, so a different baseYear can leave an entry's year out of step
+        /// with its dates.
+        /// </summary>
+        public void calculateDSTTable(byte baseYear)
+        {
+            for (int i = 0; i < 35; i++)
+            {
+                DateTime sDST = calculateDSTSummer(2000 + baseYear + i);
+                DateTime wDST = calculateDSTWinter(2000 + baseYear + i);
+
+                // Day is set before Month, so the day is checked against the entry's old month.
+                // Every last Sunday falls between day 25 and 31, and the empty table starts with
+                // month 1, which has 31 days, so the check passes.
+                _dstTable[i].DaySummer = (byte)sDST.Day;
+                _dstTable[i].DayWinter = (byte)wDST.Day;
+                _dstTable[i].HourSummer = (byte)sDST.Hour;
+                _dstTable[i].HourWinter = (byte)wDST.Hour;
+                _dstTable[i].MonthSummer = (byte)sDST.Month;
+                _dstTable[i].MonthWinter = (byte)wDST.Month;
+            }
+        }
+
+        public void createEmptyDSTTable(byte baseYear)
+        {
+            if (_dstTable == null)
+            {
+                _dstTable = new DSTTableEntry[35];
+            }
+            for (int i = 0; i < 35; i++)
+            {
+                // Placeholder entry set to 1 January at hour 0, marked with year baseYear+i.
+                // Adding i to baseYear wraps in a byte above 255.
+                _dstTable[i] = new DSTTableEntry(1, 1, 0, 1, 1, 0, (byte)(baseYear + i));
+            }
+        }
+
+        public DSTTableEntry[] getDSTTable()
+        {
+            return _dstTable;
+        }
+
+        /// <summary>
+        /// Fields are set in the order day then month. A day that is valid only for the new month
+        /// can be rejected against the old month.
+        /// </summary>
+        public void setDSTTableEntry(byte entryNo, byte daySummer, byte monthSummer, byte hourSummer, byte dayWinter, byte monthWinter, byte hourWinter)
+        {
+            if (entryNo >= _dstTable.Length)
+            {
+                throw new ArgumentOutOfRangeException("entryNo");
+            }
+            _dstTable[entryNo].DaySummer = daySummer;
+            _dstTable[entryNo].MonthSummer = monthSummer;
+            _dstTable[entryNo].HourSummer = hourSummer;
+            _dstTable[entryNo].DayWinter = dayWinter;
+            _dstTable[entryNo].MonthWinter = monthWinter;
+            _dstTable[entryNo].HourWinter = hourWinter;
+        }
+        public void setDSTTableEntry(byte entryNo, DSTTableEntry entry)
+        {
+            if (entryNo >= _dstTable.Length)
+            {
+                throw new ArgumentOutOfRangeException("entryNo");
+            }
+            _dstTable[entryNo] = entry;
+        }
+
+        /// <summary>
+        /// One year's pair of switch times. Every setter checks its value and raises
+        /// PropertyChanged only once the value is accepted.
+        /// </summary>
+        public class DSTTableEntry : INotifyPropertyChanged
+        {
+            private byte _daySummer;
+            private byte _monthSummer;
+            private byte _hourSummer;
+            private byte _dayWinter;
+            private byte _monthWinter;
+            private byte _hourWinter;
+            private byte _year;
+            public event PropertyChangedEventHandler PropertyChanged;
+
+            private void OnPropertyChanged(string propertyName)
+            {
+                if (PropertyChanged != null)
+                {
+                    PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+                }
+            }
+
+            public byte DaySummer
+            {
+                get { return _daySummer; }
+                set
+                {
+                    // Checked against the year (2000 + _year) and the current summer month, so
+                    // February 29 is valid only in leap years.
+                    if ((value < 1) || (value > DateTime.DaysInMonth(_year + 2000, _monthSummer)))
+                    {
+                        throw new ArgumentOutOfRangeException("DaySummer");
+                    }
+                    else
+                    {
+                        _daySummer = value;
+                        OnPropertyChanged("DaySummer");
+                    }
+                }
+            }
+
+            public byte MonthSummer
+            {
+                get { return _monthSummer; }
+                set
+                {
+                    if ((value > 12) || (value < 1))
+                    {
+                        throw new ArgumentOutOfRangeException("MonthSummer");
+                    }
+                    else
+                    {
+                        _monthSummer = value;
+                        OnPropertyChanged("MonthSummer");
+                    }
+                }
+            }
+
+            public byte HourSummer
+            {
+                get { return _hourSummer; }
+                set
+                {
+                    if (value > 23)
+                    {
+                        throw new ArgumentOutOfRangeException("HourSummer");
+                    }
+                    else
+                    {
+                        _hourSummer = value;
+                        OnPropertyChanged("HourSummer");
+                    }
+                }
+            }
+
+            public byte DayWinter
+            {
+                get { return _dayWinter; }
+                set
+                {
+                    if ((value < 1) || (value > DateTime.DaysInMonth(_year + 2000, _monthWinter)))
+                    {
+                        throw new ArgumentOutOfRangeException("DayWinter");
+                    }
+                    else
+                    {
+                        _dayWinter = value;
+                        OnPropertyChanged("DayWinter");
+                    }
+                }
+            }
+
+            public byte MonthWinter
+            {
+                get { return _monthWinter; }
+                set
+                {
+                    if ((value > 12) || (value < 1))
+                    {
+                        throw new ArgumentOutOfRangeException("MonthWinter");
+                    }
+                    else
+                    {
+                        _monthWinter = value;
+                        OnPropertyChanged("MonthWinter");
+                    }
+                }
+            }
+
+            public byte HourWinter
+            {
+                get { return _hourWinter; }
+                set
+                {
+                    if (value > 23)
+                    {
+                        throw new ArgumentOutOfRangeException("HourWinter");
+                    }
+                    else
+                    {
+                        _hourWinter = value;
+                        OnPropertyChanged("HourWinter");
+                    }
+                }
+            }
+
+            public DSTTableEntry(byte daySummer, byte monthSummer, byte hourSummer,
+            byte dayWinter, byte monthWinter, byte hourWinter, byte year)
+            {
+                // Year and months are set before the days, because the day checks depend on them.
+                _year = year;
+                MonthSummer = monthSummer;
+                DaySummer = daySummer;
+                HourSummer = hourSummer;
+                MonthWinter = monthWinter;
+                DayWinter = dayWinter;
+                HourWinter = hourWinter;
+            }
+
+            public DSTTableEntry()
+            {
+                _year = 1;
+                MonthSummer = 1;
+                DaySummer = 1;
+                HourSummer = 0;
+                MonthWinter = 1;
+                DayWinter = 1;
+                HourWinter = 0;
+            }
+        }
+    }
+}
