@@ -28,6 +28,7 @@ namespace GatorLib
         public const int DST_YEARS = 35;
 
         public const int CONFIG_PAGE_SIZE = 32;
+        public const int BUFFER_SIZE = 32; // bytes of one memory key page; two of them make one 64-byte configuration page
         public const int HARDWARE_CONFIG_PAGE_SIZE = 64;
         public const int CONFIG_PAGE_CHECKSUM_LENGTH = 2;
 

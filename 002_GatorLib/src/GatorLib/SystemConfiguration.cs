@@ -101,7 +101,7 @@ namespace GatorLib
             AllLockTypes = new List<ConfigurationLock.LOCK_TYPES>(15);
 
             for (int i = 0; i < 15; i++)
-                AllLockTypes.Add(ConfigurationLock.LOCK_TYPES.N_L_DEFAULT);
+                AllLockTypes.Add(ConfigurationLock.LOCK_TYPES.INVALID);
 
             _signalBoxAssigned = new bool[15];
 

@@ -1044,7 +1044,7 @@ namespace Select
                 // Dates before 1 January 2000 cannot be picked. Assigning a Value outside MinDate
                 // to MaxDate makes DateTimePicker throw, so stored dates must lie in that range.
                 DateTimePickerDate.MinDate = new DateTime(2000, 1, 1);
-                DateTimePickerDate.MaxDate = DateTime.MaxValue;
+                DateTimePickerDate.MaxDate = DateTimePicker.MaximumDateTime;
                 addControlToTableLayout(DateTimePickerDate, tableLayoutPanelDaysOn, i + 1, controlCounterTop++);
 
                 CheckBox CheckBoxAnnual = new CheckBox();
@@ -1079,7 +1079,7 @@ namespace Select
                 DateTimePickerDate.DataBindings.Add("Value", _overallConfig.KeypadConfig.getDayOff(i), "DateString");
                 // The same 1 January 2000 lower limit applies to days off as to days on.
                 DateTimePickerDate.MinDate = new DateTime(2000, 1, 1);
-                DateTimePickerDate.MaxDate = DateTime.MaxValue;
+                DateTimePickerDate.MaxDate = DateTimePicker.MaximumDateTime;
                 addControlToTableLayout(DateTimePickerDate, tableLayoutPanelDaysOff, i + 1, controlCounterTop++);
 
                 CheckBox CheckBoxAnnual = new CheckBox();

@@ -12,7 +12,6 @@ using GatorIButton;
 using GarteLor.CommonHelpersSTD;
 using GatorLib;
 using GarteLor;
-using GarteLor.CommonProperties;
 
 
 namespace Select

@@ -81,7 +81,7 @@ namespace Select
             byte[,] buffer = new byte[256, 32];
             BinaryWriter binaryWriter = null;
             string text = getLocalizedString("_done");
-            if (checkSoftwareLicense() == PCSoftwareAuthorization.SOFTWARE_LEVELS.NONE)
+            if (checkSoftwareLicense() == PCSoftwareAuthorization.SOFTWARE_LEVELS.None)
             {
                 MessageBox.Show(getLocalizedString("_invalidDallasKey"));
                 return;
@@ -384,7 +384,7 @@ namespace Select
             // The outgoing buffer is built before the licence check and is used only if the check
             // passes. A default DateTime is passed when RTC sync is off.
             _overallConfig.createDKConfigBuffer(ref configBufferOut, (byte)_systemTopology.SelectedLock, dateTime, !toolStripMenuItemIButtonTargetLockRestriction.Checked);
-            if (checkSoftwareLicense() == PCSoftwareAuthorization.SOFTWARE_LEVELS.NONE)
+            if (checkSoftwareLicense() == PCSoftwareAuthorization.SOFTWARE_LEVELS.None)
             {
                 MessageBox.Show(getLocalizedString("_invalidDallasKey"));
                 return;
@@ -420,7 +420,7 @@ namespace Select
             }
             else
             {
-                setConnMode(CONNECTION_MODE.UART);
+                setConnMode(CONNECTION_MODE.USB_COM);
             }
             saveConfig();
         }
@@ -444,7 +444,7 @@ namespace Select
         {
             BinaryReader binaryReader = null;
             OpenFileDialog openFileDialog = new OpenFileDialog();
-            if (checkSoftwareLicense() == PCSoftwareAuthorization.SOFTWARE_LEVELS.NONE)
+            if (checkSoftwareLicense() == PCSoftwareAuthorization.SOFTWARE_LEVELS.None)
             {
                 MessageBox.Show(getLocalizedString("_invalidDallasKey"));
                 return;
@@ -507,7 +507,7 @@ namespace Select
             {
                 // Any extension other than exactly ".glc" is read as XML. The comparison is
                 // case-sensitive.
-                loadXML(openFileDialog.FileName, onlyMetaData: false, validateHash: false, byte.MaxValue);
+                loadXML(openFileDialog.FileName, ignoreConfig: false, ignoreMetadata: false, singleLockIndex: byte.MaxValue);
             }
             fillSystemOverview();
             updateBindingsFromConfig();
@@ -529,7 +529,7 @@ namespace Select
             openFileDialog.Filter = "System Configuration|*.gsc";
             if (openFileDialog.ShowDialog(this) != DialogResult.Cancel)
             {
-                loadXML(openFileDialog.FileName, onlyMetaData: true, validateHash: false, (byte)_systemTopology.SelectedLock);
+                loadXML(openFileDialog.FileName, ignoreConfig: true, ignoreMetadata: false, singleLockIndex: (byte)_systemTopology.SelectedLock);
                 reloadUserProfileComboboxes();
             }
         }

@@ -1,6 +1,5 @@
 using BranoFen;
 using DalSemi.OneWire.Adapter;
-using DalSemi.OneWire.Container;
 using GatorIButton;
 using GatorLib;
 using System;
@@ -15,7 +14,6 @@ using System.Windows.Forms;
 using System.Threading;
 using GarteLor.CommonHelpersNET;
 
-using GatorSerialDevices;
 using System.IO;
 
 namespace Select
@@ -446,7 +444,7 @@ namespace Select
         }
 
 
-        private void addColumnHeaderToTableLayoutPanelIndexed(TableLayoutPanel tableLayoutPanel, string controlNameTag, int index, int decimals, int column, bool showIndexIntext, Binding textBinding = null)
+        private void addColumnHeaderToTableLayoutPanelIndexed(TableLayoutPanel tableLayoutPanel, string controlNameTag, int index, int decimals, int column, bool showIndexIntext = true, Binding textBinding = null)
         {
             Label columnHeaderLabel = new Label();
 
