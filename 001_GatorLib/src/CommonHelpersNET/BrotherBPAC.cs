@@ -5,7 +5,7 @@ using bpac;
 
 namespace CommonHelpersNET
 {
-    public class BrotherBPAC : GarteLor.CommonHelpersSTD.PrinterInterface
+    public partial class BrotherBPAC : GarteLor.CommonHelpersSTD.PrinterInterface
     {
         private String _templateFile;
 

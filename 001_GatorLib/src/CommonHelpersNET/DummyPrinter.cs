@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace CommonHelpersNET
 {
-    public class DummyPrinter : GarteLor.CommonHelpersSTD.PrinterInterface
+    public partial class DummyPrinter : GarteLor.CommonHelpersSTD.PrinterInterface
     {
         /// <summary>
         /// Accepts every request without printing, so callers can run with no printer attached.

@@ -4,10 +4,8 @@ using System.IO;
 
 namespace CommonHelpersNET
 {
-    public class TextBoxLogger : GarteLor.CommonHelpersSTD.LogInterface
+    public partial class TextBoxLogger : GarteLor.CommonHelpersSTD.LogInterface
     {
-        private TextBox _logBox;
-        private String _filePath;
 
         public TextBoxLogger(TextBox logBox, String filePath = null)
         {
@@ -34,13 +32,5 @@ namespace CommonHelpersNET
                 File.AppendAllText(_filePath, message);
             }
         }
-
-        public void clear()
-        {
-            _logBox.Clear();
-        }
-
-        public void close() { }
-        public void open(Stream fileStream) { }
     }
 }

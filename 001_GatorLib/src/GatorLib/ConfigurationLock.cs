@@ -6,8 +6,7 @@ namespace GatorLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComVisible(true)]
-    public class ConfigurationLock
+    public partial class ConfigurationLock
     {
         [CompilerGenerated]
         private bool _isFilledField;
@@ -16,8 +15,6 @@ namespace GatorLib
         public List<Profile> Profiles;
         [CompilerGenerated]
         private bool _readFromLockField;
-        private readonly bool[] _profilesVisible;
-        private byte _silentAlarmModifier;
         public List<User> Users;
         public LockTypes LockType;
         public static int CODE_DIGITS_MAX = 8;
@@ -132,9 +129,6 @@ namespace GatorLib
             return sourceArray;
         }
 
-        public string getConfigName() => 
-            this._configName;
-
         public Profile getProfile(byte pid)
         {
             if (pid >= this.Profiles.Count)
@@ -142,16 +136,6 @@ namespace GatorLib
                 throw new ArgumentOutOfRangeException("pid");
             }
             return this.Profiles[pid];
-        }
-
-        public bool getProfileVisible(byte pid)
-        {
-            if (pid >= this.Profiles.Count)
-            {
-                // Ids run from 0 to Count - 1; the message's upper bound is Count itself.
-                throw new ArgumentOutOfRangeException("PID must range from 00 to " + this.Profiles.Count);
-            }
-            return this._profilesVisible[pid];
         }
 
         /// <summary>
@@ -205,35 +189,6 @@ namespace GatorLib
         private void User_PIDChangedEvent(byte uid, byte pid)
         {
             this.Users[uid].setUserProfile(this.Profiles[pid]);
-        }
-
-        /// <summary>
-        /// Hex form, two uppercase digits per byte, e.g. {0x0A,0xFF,0x00,0x12} gives "0AFF0012".
-        /// </summary>
-        public string ConfigHash
-        {
-            get
-            {
-                string str = "";
-                for (int i = 0; i < this._configHash.Length; i++)
-                {
-                    str = str + this._configHash[i].ToString("X2");
-                }
-                return str;
-            }
-            set
-            {
-                // Limit is 8 hex characters for 4 bytes. A shorter string makes Substring throw
-                // once i * 2 + 2 passes its length.
-                if (value.Length > 8)
-                {
-                    throw new ArgumentException("Configuration Hash cannot be larger than " + 4);
-                }
-                for (int i = 0; i < this._configHash.Length; i++)
-                {
-                    this._configHash[i] = byte.Parse(value.Substring(i * 2, 2), NumberStyles.HexNumber);
-                }
-            }
         }
 
         public string ConfigName

@@ -5,10 +5,8 @@ namespace GatorLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComVisible(true)]
-    public class DST
+    public partial class DST
     {
-        private byte _baseYear;
         private DSTTableEntry[] _dstTable;
         [CompilerGenerated]
         private bool _dSTEnabledField;
@@ -64,62 +62,6 @@ namespace GatorLib
         }
 
         /// <summary>
-        /// Entry i covers year 2000 + baseYear + i. Entry years are not updated here, so day checks
-        /// use the year set when the entry was made.
-        /// </summary>
-        public void calculateDSTTable(byte baseYear)
-        {
-            for (int i = 0; i < 0x23; i++)
-            {
-                DateTime time = this.calculateDSTSummer(baseYear + 0x7d0 + i);
-                DateTime time2 = this.calculateDSTWinter(baseYear + 0x7d0 + i);
-                // Months are set after days, so a day is checked against the entry's previous
-                // month. Days 1 to 31 suit any month up to 31 days.
-                this._dstTable[i].DaySummer = (byte) time.Day;
-                this._dstTable[i].DayWinter = (byte) time2.Day;
-                this._dstTable[i].HourSummer = (byte) time.Hour;
-                this._dstTable[i].HourWinter = (byte) time2.Hour;
-                this._dstTable[i].MonthSummer = (byte) time.Month;
-                this._dstTable[i].MonthWinter = (byte) time2.Month;
-            }
-        }
-
-        /// <summary>
-        /// Walks back from the last day of March to the first Sunday, the last Sunday of March,
-        /// e.g. 31 March 2024 at 02:00.
-        /// </summary>
-        private DateTime calculateDSTSummer(int year)
-        {
-            DateTime time = DateTime.Now;
-            for (int i = DateTime.DaysInMonth(year, 3); i > 0; i--)
-            {
-                time = new DateTime(year, 3, i, 2, 0, 0);
-                if (time.DayOfWeek == DayOfWeek.Sunday)
-                {
-                    break;
-                }
-            }
-            return time;
-        }
-
-        /// <summary>
-        /// Last Sunday of October at 03:00, e.g. 27 October 2024.
-        /// </summary>
-        private DateTime calculateDSTWinter(int year)
-        {
-            DateTime time = DateTime.Now;
-            for (int i = DateTime.DaysInMonth(year, 10); i > 0; i--)
-            {
-                time = new DateTime(year, 10, i, 3, 0, 0);
-                if (time.DayOfWeek == DayOfWeek.Sunday)
-                {
-                    break;
-                }
-            }
-            return time;
-        }
-
-        /// <summary>
         /// Reuses the existing array when there is one. Entries start at 1 January 00:00, with year
         /// offsets baseYear + i.
         /// </summary>
@@ -136,9 +78,6 @@ namespace GatorLib
             }
         }
 
-        public DSTTableEntry[] getDSTTable() => 
-            this._dstTable;
-
         public void setDSTTable(DSTTableEntry[] dstTable)
         {
             if (dstTable.Length != 0x23)
@@ -147,20 +86,6 @@ namespace GatorLib
             }
             // Stored by reference; only the length is checked.
             this._dstTable = dstTable;
-        }
-
-        public void setDSTTableEntry(byte entryNo, byte daySummer, byte monthSummer, byte hourSummer, byte dayWinter, byte monthWinter, byte hourWinter)
-        {
-            if (entryNo >= this._dstTable.Length)
-            {
-                throw new ArgumentOutOfRangeException("entryNo");
-            }
-            this._dstTable[entryNo].DaySummer = daySummer;
-            this._dstTable[entryNo].MonthSummer = monthSummer;
-            this._dstTable[entryNo].HourSummer = hourSummer;
-            this._dstTable[entryNo].DayWinter = dayWinter;
-            this._dstTable[entryNo].MonthWinter = monthWinter;
-            this._dstTable[entryNo].HourWinter = hourWinter;
         }
 
         public void setDSTTableEntry(byte entryNo, DSTTableEntry entry)
@@ -262,142 +187,6 @@ namespace GatorLib
             set
             {
                 this._winterChangedField = value;
-            }
-        }
-
-        public class DSTTableEntry : INotifyPropertyChanged
-        {
-            private byte _dayWinter;
-            private byte _daySummer;
-            private byte _hourSummer;
-            private byte _hourWinter;
-            private byte _monthSummer;
-            private byte _monthWinter;
-            private byte _year;
-
-            public event PropertyChangedEventHandler PropertyChanged;
-
-            public DSTTableEntry()
-            {
-                this._year = 1;
-                this.MonthSummer = 1;
-                this.DaySummer = 1;
-                this.HourSummer = 0;
-                this.MonthWinter = 1;
-                this.DayWinter = 1;
-                this.HourWinter = 0;
-            }
-
-            public DSTTableEntry(byte daySummer, byte monthSummer, byte hourSummer, byte dayWinter, byte monthWinter, byte hourWinter, byte year)
-            {
-                this._year = year;
-                this.MonthSummer = monthSummer;
-                this.DaySummer = daySummer;
-                this.HourSummer = hourSummer;
-                this.MonthWinter = monthWinter;
-                this.DayWinter = dayWinter;
-                this.HourWinter = hourWinter;
-            }
-
-            private void OnPropertyChanged(string propertyName)
-            {
-                if (this.PropertyChanged != null)
-                {
-                    this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-                }
-            }
-
-            public byte DaySummer
-            {
-                get => 
-                    this._daySummer;
-                set
-                {
-                    // The day must fit the month in that year, e.g. 29 is allowed in February only
-                    // in leap years such as offset 24.
-                    if ((value < 1) || (value > DateTime.DaysInMonth(this._year + 0x7d0, this._monthSummer)))
-                    {
-                        throw new ArgumentOutOfRangeException("DaySummer");
-                    }
-                    this._daySummer = value;
-                    this.OnPropertyChanged("DaySummer");
-                }
-            }
-
-            public byte MonthSummer
-            {
-                get => 
-                    this._monthSummer;
-                set
-                {
-                    if ((value > 12) || (value < 1))
-                    {
-                        throw new ArgumentOutOfRangeException("MonthSummer");
-                    }
-                    this._monthSummer = value;
-                    this.OnPropertyChanged("MonthSummer");
-                }
-            }
-
-            public byte HourSummer
-            {
-                get => 
-                    this._hourSummer;
-                set
-                {
-                    // Hours run 0 to 23.
-                    if (value > 0x17)
-                    {
-                        throw new ArgumentOutOfRangeException("HourSummer");
-                    }
-                    this._hourSummer = value;
-                    this.OnPropertyChanged("HourSummer");
-                }
-            }
-
-            public byte DayWinter
-            {
-                get => 
-                    this._dayWinter;
-                set
-                {
-                    if ((value < 1) || (value > DateTime.DaysInMonth(this._year + 0x7d0, this._monthWinter)))
-                    {
-                        throw new ArgumentOutOfRangeException("DayWinter");
-                    }
-                    this._dayWinter = value;
-                    this.OnPropertyChanged("DayWinter");
-                }
-            }
-
-            public byte MonthWinter
-            {
-                get => 
-                    this._monthWinter;
-                set
-                {
-                    if ((value > 12) || (value < 1))
-                    {
-                        throw new ArgumentOutOfRangeException("MonthWinter");
-                    }
-                    this._monthWinter = value;
-                    this.OnPropertyChanged("MonthWinter");
-                }
-            }
-
-            public byte HourWinter
-            {
-                get => 
-                    this._hourWinter;
-                set
-                {
-                    if (value > 0x17)
-                    {
-                        throw new ArgumentOutOfRangeException("HourWinter");
-                    }
-                    this._hourWinter = value;
-                    this.OnPropertyChanged("HourWinter");
-                }
             }
         }
     }

@@ -4,10 +4,8 @@ namespace GatorLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComVisible(true)]
-    public class IO
+    public partial class IO
     {
-        private byte _function;
         private bool _isInput;
         [CompilerGenerated]
         private bool _activeHighField;
@@ -17,13 +15,6 @@ namespace GatorLib
             this._function = function;
             this._isInput = isInput;
             this.ActiveHigh = activeHigh;
-        }
-
-        public IO(bool isInput)
-        {
-            this._function = 0;
-            this.ActiveHigh = false;
-            this._isInput = isInput;
         }
 
         /// <summary>
@@ -48,17 +39,6 @@ namespace GatorLib
             return (IO_OUTPUT_FUNCTION) this._function;
         }
 
-        public bool isInput()
-        {
-            // Codes 0 to 3 and 5 and 6 are defined in both enums, so such a code counts as input
-            // and output at once.
-            if (Enum.IsDefined(typeof(IO_INPUT_FUNCTION), this._function))
-            {
-                return true;
-            }
-            return false;
-        }
-
         public bool isOutput()
         {
             if (Enum.IsDefined(typeof(IO_OUTPUT_FUNCTION), this._function))
@@ -69,11 +49,6 @@ namespace GatorLib
         }
 
         public void setInputFunction(IO_INPUT_FUNCTION function)
-        {
-            this.FunctionString = function.ToString();
-        }
-
-        public void setOutputFunction(IO_OUTPUT_FUNCTION function)
         {
             this.FunctionString = function.ToString();
         }
@@ -117,17 +92,6 @@ namespace GatorLib
                     this._function = (byte) Enum.Parse(typeof(IO_OUTPUT_FUNCTION), value);
                 }
             }
-        }
-
-        public enum IO_INPUT_FUNCTION : byte
-        {
-            BATTERY_ALERT = 0,
-            BOLTWORK_CONTACT = 5,
-            DOOR_CONTACT = 6,
-            EXTERNAL_BLOCKING_MENU = 3,
-            EXTERNAL_BLOCKING_OPEN = 2,
-            INVALID = 0xff,
-            TIMED_RESTRICTION_OVERRIDE = 1
         }
 
         public enum IO_OUTPUT_FUNCTION : byte

@@ -4,12 +4,10 @@ namespace GatorLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComVisible(true)]
-    public class KeypadLockIOConfig
+    public partial class KeypadLockIOConfig
     {
         [CompilerGenerated]
         private bool _activeField;
-        private readonly IO[] _inputs;
         private readonly IO[] _outputs;
 
         public KeypadLockIOConfig()
@@ -27,32 +25,6 @@ namespace GatorLib
                 this._outputs[j] = new IO(false);
             }
             this.Active = false;
-        }
-
-        public KeypadLockIOConfig(IO[] inputs, IO[] outputs, bool active)
-        {
-            if (inputs == null)
-            {
-                throw new ArgumentNullException("inputs");
-            }
-            if (outputs == null)
-            {
-                throw new ArgumentNullException("outputs");
-            }
-            // Minimum lengths only; longer arrays are kept, but indexes past 1 and 2 are still
-            // rejected by every accessor.
-            if (inputs.Length < 2)
-            {
-                throw new ArgumentException("Length of inputs array must be " + 2);
-            }
-            if (outputs.Length < 3)
-            {
-                throw new ArgumentException("Length of outputs array must be " + 3);
-            }
-            // Arrays are stored as passed, so IO objects shared with the caller change together.
-            this._inputs = inputs;
-            this._outputs = outputs;
-            this.Active = active;
         }
 
         public void setInputFunction(byte input, IO.IO_INPUT_FUNCTION function)
@@ -142,15 +114,6 @@ namespace GatorLib
                 throw new ArgumentOutOfRangeException("Input number must be in range from 0 to " + 1);
             }
             return this._inputs[input];
-        }
-
-        public IO getOutput(byte output)
-        {
-            if (output >= 3)
-            {
-                throw new ArgumentOutOfRangeException("Output number must be in range from 0 to " + 2);
-            }
-            return this._outputs[output];
         }
 
         public bool Active

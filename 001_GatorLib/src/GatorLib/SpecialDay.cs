@@ -8,15 +8,8 @@ namespace GatorLib
     /// A class representing a special day, usually in one or more time programs. This is most commonly a day, but doesn't have to be, where a lock will be
     /// automatically locked regardless of the time of day.
     /// </summary>
-    [ComVisible(true)]
-    public class SpecialDay
+    public partial class SpecialDay
     {
-        /// <summary>
-        /// Year value that marks an annual special day, one that repeats every year.
-        /// </summary>
-        public const Byte SPECIAL_DAY_INFINITE_YEAR = 0xFF;
-
-        private byte _day;
 
         private byte _month;
 

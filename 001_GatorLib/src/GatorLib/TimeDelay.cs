@@ -8,8 +8,7 @@ namespace GatorLib
     /// A delay with its opening window. The setters reject out-of-range values, so both
     /// constructors throw on bad input.
     /// </summary>
-    [ComVisible(true)]
-    public class TimeDelay
+    public partial class TimeDelay
     {
         private byte _delay;
         private byte _openingWindow;
@@ -61,12 +60,6 @@ namespace GatorLib
         {
             Delay = delay;
             OpeningWindow = openingWindow;
-        }
-
-        public TimeDelay()
-        {
-            Delay = 0;
-            OpeningWindow = 1;
         }
     }
 }

@@ -9,8 +9,7 @@ namespace GatorLib
     /// Monday and index 6 is Sunday. The get/set methods reach the numbered properties by building
     /// their names, so renaming any of those properties breaks them at run time.
     /// </summary>
-    [ComVisible(true)]
-    public class TimeProgram
+    public partial class TimeProgram
     {
         #region VARIABLES AND CONSTANTS
 
@@ -72,45 +71,6 @@ namespace GatorLib
 
         private byte _startMinute6;
         private byte _endMinute6;
-
-        /// <summary>
-        /// The setter parses "HH:MM" and stores both parts before checking order, so an
-        /// out-of-order time stays stored even though an exception is thrown. The byte.Parse calls
-        /// skip the 0-23 and 0-59 range checks applied by setStartHour and setStartMinute.
-        /// </summary>
-        public string StartString0
-        {
-            get
-            {
-                return StartHour0.ToString("00") + ":" + StartMinute0.ToString("00");
-            }
-            set
-            {
-                string[] times = value.Split(':');
-                StartHour0 = byte.Parse(times[0]);
-                StartMinute0 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour0, StartMinute0, EndHour0, EndMinute0))
-                    throw new System.Exception("Invalid Times");
-            }
-        }
-
-        public string StartString1
-        {
-            get
-            {
-                return StartHour1.ToString("00") + ":" + StartMinute1.ToString("00");
-            }
-            set
-            {
-                string[] times = value.Split(':');
-                StartHour1 = byte.Parse(times[0]);
-                StartMinute1 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour1, StartMinute1, EndHour1, EndMinute1))
-                    throw new System.Exception("Invalid Times");
-            }
-        }
 
         public string StartString2
         {
@@ -193,27 +153,6 @@ namespace GatorLib
                 StartMinute6 = byte.Parse(times[1]);
 
                 if (!timesValid(StartHour6, StartMinute6, EndHour6, EndMinute6))
-                    throw new System.Exception("Invalid Times");
-            }
-        }
-
-        /// <summary>
-        /// The setter stores the new end time first, then checks it against the start of the same
-        /// day. An invalid result throws but keeps the stored value.
-        /// </summary>
-        public string EndString0
-        {
-            get
-            {
-                return EndHour0.ToString("00") + ":" + EndMinute0.ToString("00");
-            }
-            set
-            {
-                string[] times = value.Split(':');
-                EndHour0 = byte.Parse(times[0]);
-                EndMinute0 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour0, StartMinute0, EndHour0, EndMinute0))
                     throw new System.Exception("Invalid Times");
             }
         }
@@ -682,62 +621,6 @@ namespace GatorLib
 
         #endregion VARIABLES AND CONSTANTS
 
-        /// <summary>
-        /// Arrays may be longer than seven, and any extra entries are ignored. Values go through
-        /// the set methods, so an hour above 23 or a minute above 59 throws. Start and end order is
-        /// not checked here.
-        /// </summary>
-        public TimeProgram(bool[] daysActive, byte[] startHour, byte[] endHour, byte[] startMinute, byte[] endMinute)
-        {
-            if (daysActive == null)
-                throw new ArgumentNullException("daysActive");
-            if (startHour == null)
-                throw new ArgumentNullException("startHour");
-            if (endHour == null)
-                throw new ArgumentNullException("endHour");
-            if (startMinute == null)
-                throw new ArgumentNullException("startMinute");
-            if (endMinute == null)
-                throw new ArgumentNullException("endMinute");
-
-            // A shorter array throws, even though the message says "must be of length".
-            if (daysActive.Length < ComponentConstants.MAX_NO_OF_DAYS)
-                throw new ArgumentException("Days active array must be of length "+ComponentConstants.MAX_NO_OF_DAYS);
-            if (startHour.Length < ComponentConstants.MAX_NO_OF_DAYS)
-                throw new ArgumentException("Start hour array must be of length " + ComponentConstants.MAX_NO_OF_DAYS);
-            if (endHour.Length < ComponentConstants.MAX_NO_OF_DAYS)
-                throw new ArgumentException("End hour array must be of length " + ComponentConstants.MAX_NO_OF_DAYS);
-            if (endMinute.Length < ComponentConstants.MAX_NO_OF_DAYS)
-                throw new ArgumentException("End minute array must be of length " + ComponentConstants.MAX_NO_OF_DAYS);
-            if (startMinute.Length < ComponentConstants.MAX_NO_OF_DAYS)
-                throw new ArgumentException("Start minute array must be of length " + ComponentConstants.MAX_NO_OF_DAYS);
-
-            for (byte i = 0; i < 7; i++)
-                this.setDayActive(i, daysActive[i]);
-            for (byte i = 0; i < 7; i++)
-                this.setStartHour(i, startHour[i]);
-            for (byte i = 0; i < 7; i++)
-                this.setEndHour(i, endHour[i]);
-            for (byte i = 0; i < 7; i++)
-                this.setStartMinute(i, startMinute[i]);
-            for (byte i = 0; i < 7; i++)
-                this.setEndMinute(i, endMinute[i]);
-        }
-
-        public TimeProgram()
-        {
-            for (byte i = 0; i < 7; i++)
-                this.setDayActive(i, false);
-            for (byte i = 0; i < 7; i++)
-                this.setStartHour(i, 0);
-            for (byte i = 0; i < 7; i++)
-                this.setEndHour(i, 0);
-            for (byte i = 0; i < 7; i++)
-                this.setStartMinute(i, 0);
-            for (byte i = 0; i < 7; i++)
-                this.setEndMinute(i, 0);
-        }
-
 
         /// <summary>
         /// These functions use reflection.
@@ -749,64 +632,6 @@ namespace GatorLib
             // Builds the property name from the day digit. For example, day 3 reads StartHour3.
             if (day >= 7) throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
             return (byte)this.GetType().GetProperty("StartHour" + day.ToString("0")).GetValue(this);
-        }
-
-        public byte getStartMinute(byte day)
-        {
-            if (day >= 7) throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
-            return (byte)this.GetType().GetProperty("StartMinute" + day.ToString("0")).GetValue(this);
-        }
-
-        public byte getEndHour(byte day)
-        {
-            if (day >= 7) throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
-            return (byte)this.GetType().GetProperty("EndHour" + day.ToString("0")).GetValue(this);
-        }
-
-        public byte getEndMinute(byte day)
-        {
-            if (day >= 7) throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
-            return (byte)this.GetType().GetProperty("EndMinute" + day.ToString("0")).GetValue(this);
-        }
-
-        public bool getDayActive(byte day)
-        {
-            if (day >= 7) throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
-            return (bool)this.GetType().GetProperty("DayActive" + day.ToString("0")).GetValue(this);
-        }
-
-        public void setDayActive(byte day, bool active)
-        {
-            if (day >= 7) throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
-            this.GetType().GetProperty("DayActive" + day.ToString("0")).SetValue(this, active);
-        }
-
-        public void setStartHour(byte day, byte hour)
-        {
-            if (day >= 7) throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
-            if (hour >= 24) throw new ArgumentOutOfRangeException("Hours must range from 0 to 23");
-            this.GetType().GetProperty("StartHour" + day.ToString("0")).SetValue(this, hour);
-        }
-
-        public void setEndHour(byte day, byte hour)
-        {
-            if (day >= 7) throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
-            if (hour >= 24) throw new ArgumentOutOfRangeException("Hours must range from 0 to 23");
-            this.GetType().GetProperty("EndHour" + day.ToString("0")).SetValue(this, hour);
-        }
-
-        public void setStartMinute(byte day, byte minute)
-        {
-            if (day >= 7) throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
-            if (minute >= 60) throw new ArgumentOutOfRangeException("Minutes must range from 0 to 59");
-            this.GetType().GetProperty("StartMinute" + day.ToString("0")).SetValue(this, minute);
-        }
-
-        public void setEndMinute(byte day, byte minute)
-        {
-            if (day >= 7) throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
-            if (minute >= 60) throw new ArgumentOutOfRangeException("Minutes must range from 0 to 59");
-            this.GetType().GetProperty("EndMinute" + day.ToString("0")).SetValue(this, minute);
         }
 
     }

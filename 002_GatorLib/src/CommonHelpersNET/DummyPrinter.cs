@@ -5,11 +5,7 @@ using System.Windows.Forms;
 
 namespace CommonHelpersNET
 {
-    public class DummyPrinter : PrinterInterface
+    public partial class DummyPrinter : PrinterInterface
     {
-        public bool print(string printerName, Dictionary<string, string> valuePairs)
-        {
-            return true;
-        }
     }
 }

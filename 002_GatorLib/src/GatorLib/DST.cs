@@ -9,82 +9,10 @@ namespace GatorLib
     /// at the base year.
     /// </summary>
     [ComVisible(true)]
-    public class DST
+    public partial class DST
     {
-        private DSTTableEntry[] _dstTable;
         
         private byte _baseYear;
-
-        public bool DSTEnabled { get; set; }
-        public bool NorthernHemisphere { get; set; }
-        public bool SummerWinterNext { get; set; }
-        public byte LastChangedYear { get; set; }
-        //true if summer entry was changed in the meantime (no update necessary)
-        public bool SummerChanged { get; set; }
-        //true if winter entry was changed in the meantime
-        public bool WinterChanged { get; set; }
-
-        public int BaseYear 
-        { 
-            // The year is stored as an offset from 2000 in one byte. For example, 2024 is stored
-            // as 24.
-            get { return _baseYear + 2000; } 
-            set
-            {
-                // The assignment after this block always overwrites _baseYear, so an input of 0
-                // ends up as (byte)(0 - 2000).
-                if (value == 0)
-                {
-                    _baseYear = 1; // base year is always > 0
-                }
-                _baseYear = (byte)(value - 2000);
-            }
-        }
-
-        public DST(DSTTableEntry[] dstTable, bool dSTEnabled, bool northernHemisphere, bool summerWinterNext, byte lastChangedYear, bool summerChanged, bool winterChanged, byte baseYear)
-        {
-            if (dstTable == null)
-            {
-                throw new ArgumentNullException("dstTable");
-            }
-            if (dstTable.Length != 35)
-            {
-                throw new ArgumentException("DST table must be of length " + 35);
-            }
-            _dstTable = dstTable;
-            DSTEnabled = dSTEnabled;
-            NorthernHemisphere = northernHemisphere;
-            SummerWinterNext = summerWinterNext;
-            LastChangedYear = lastChangedYear;
-            SummerChanged = summerChanged;
-            WinterChanged = winterChanged;
-            // Goes through the BaseYear setter, which subtracts 2000 from the byte given here.
-            BaseYear = baseYear;
-        }
-
-        public DST()
-        {
-            // Default tables start at the current year and cover the next 35 years.
-            _baseYear = (byte)(DateTime.Now.Year - 2000);
-            // Creates the entries first, because calculateDSTTable writes into existing entries.
-            createEmptyDSTTable(_baseYear);
-            calculateDSTTable(_baseYear);
-            DSTEnabled = false;
-            NorthernHemisphere = true;
-            SummerWinterNext = true;
-            LastChangedYear = 0;
-            SummerChanged = false;
-            WinterChanged = false;
-        }
-
-        public void setDSTTable(DSTTableEntry[] dstTable)
-        {
-            if (dstTable.Length != 35)
-            {
-                throw new ArgumentException("DST table must be of length " + 35);
-            }
-            _dstTable = dstTable;
-        }
 
         private DateTime calculateDSTSummer(int year)
         {
@@ -156,20 +84,6 @@ namespace GatorLib
             }
         }
 
-        public void createEmptyDSTTable(byte baseYear)
-        {
-            if (_dstTable == null)
-            {
-                _dstTable = new DSTTableEntry[35];
-            }
-            for (int i = 0; i < 35; i++)
-            {
-                // Placeholder entry set to 1 January at hour 0, marked with year baseYear+i.
-                // Adding i to baseYear wraps in a byte above 255.
-                _dstTable[i] = new DSTTableEntry(1, 1, 0, 1, 1, 0, (byte)(baseYear + i));
-            }
-        }
-
         public DSTTableEntry[] getDSTTable()
         {
             return _dstTable;
@@ -191,14 +105,6 @@ namespace GatorLib
             _dstTable[entryNo].DayWinter = dayWinter;
             _dstTable[entryNo].MonthWinter = monthWinter;
             _dstTable[entryNo].HourWinter = hourWinter;
-        }
-        public void setDSTTableEntry(byte entryNo, DSTTableEntry entry)
-        {
-            if (entryNo >= _dstTable.Length)
-            {
-                throw new ArgumentOutOfRangeException("entryNo");
-            }
-            _dstTable[entryNo] = entry;
         }
 
         /// <summary>

@@ -7,12 +7,10 @@ namespace GatorLib
     /// Reads and sets the I/O configuration for a keypad lock.
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(true)]
-    public class KeypadLockIOConfig
+    public partial class KeypadLockIOConfig
     {
         private const int NUM_INPUTS = 2;
         private const int NUM_OUTPUTS = 3;
-
-        public bool Active { get; set; }
 
         /// <summary>
         /// Throws ArgumentNullException for a null array, and ArgumentException when inputs has
@@ -48,108 +46,6 @@ namespace GatorLib
             this.Active           = active;
         }
 
-        public KeypadLockIOConfig()
-        {
-            // The default configuration builds every input with true and every output with false,
-            // and starts with Active off.
-            _inputs = new IO[NUM_INPUTS];
-            for (int i = 0; i < _inputs.Length; i++)
-            {
-                _inputs[i] = new IO(true); 
-            }
-            _outputs = new IO[NUM_OUTPUTS];
-            for (int i = 0; i < _outputs.Length; i++)
-            {
-                _outputs[i] = new IO(false);
-            }
-            this.Active = false;
-        }
-
-        public void setInputFunction(byte input, IO.IO_INPUT_FUNCTION function)
-        {
-            // The port number is a byte and can never be negative, so only the upper bound needs
-            // checking. With two inputs, 0 and 1 pass and 2 throws.
-            if (input >= NUM_INPUTS)
-            {
-                throw new ArgumentOutOfRangeException("Input number must be in range from 0 to " + (NUM_INPUTS - 1).ToString()); 
-            }
-            _inputs[input].setInputFunction(function);
-        }
-
-        public void setOutputFunction(byte output, IO.IO_OUTPUT_FUNCTION function)
-        {
-            if (output >= NUM_OUTPUTS)
-            {
-                throw new ArgumentOutOfRangeException("Output number must be in range from 0 to " + (NUM_OUTPUTS - 1).ToString());
-            }
-            _outputs[output].setOutputFunction(function);
-        }
-
-        public IO.IO_INPUT_FUNCTION getInputFunction(byte input)
-        {
-            if (input >= NUM_INPUTS)
-            {
-                throw new ArgumentOutOfRangeException("Input number must be in range from 0 to " + (NUM_INPUTS - 1).ToString());
-            }
-            return _inputs[input].getInputFunctionEnum();
-        }
-
-        public IO.IO_OUTPUT_FUNCTION getOutputFunction(byte output)
-        {
-            if (output >= NUM_OUTPUTS)
-            {
-                throw new ArgumentOutOfRangeException("Output number must be in range from 0 to " + (NUM_OUTPUTS - 1).ToString());
-            }
-            return _outputs[output].getOutputFunctionEnum();
-        }
-
-        public bool getInputActiveHigh(byte input)
-        {
-            if (input >= NUM_INPUTS)
-            {
-                throw new ArgumentOutOfRangeException("Input number must be in range from 0 to " + (NUM_INPUTS - 1).ToString());
-            }
-            return _inputs[input].ActiveHigh;
-        }
-
-        public bool getOutputActiveLevel(byte output)
-        {
-            if(output >= NUM_OUTPUTS)
-            {
-                throw new ArgumentOutOfRangeException("Output number must be in range from 0 to " + (NUM_OUTPUTS - 1).ToString());
-            }
-            return _outputs[output].ActiveHigh;
-        }
-
-        public void setInputActiveLevel(byte input, bool activeHigh)
-        {
-            if (input >= NUM_INPUTS)
-            {
-                throw new ArgumentOutOfRangeException("Input number must be in range from 0 to " + (NUM_INPUTS - 1).ToString());
-            }
-            _inputs[input].ActiveHigh = activeHigh;
-        }
-
-        public void setOutputActiveLevel(byte output, bool activeHigh)
-        {
-            if (output >= NUM_OUTPUTS)
-            {
-                throw new ArgumentOutOfRangeException("Output number must be in range from 0 to " + (NUM_OUTPUTS - 1).ToString());
-            }
-            _outputs[output].ActiveHigh = activeHigh;
-        }
-
-        public IO getInput(byte input)
-        {
-            if (input >= NUM_INPUTS)
-            {
-                throw new ArgumentOutOfRangeException("Input number must be in range from 0 to " + (NUM_INPUTS - 1).ToString());
-            }
-            // This returns the stored IO instance itself, so changing it alters this configuration
-            // directly.
-            return _inputs[input];
-        }
-
         public IO getOutput(byte output)
         {
             if (output >= NUM_OUTPUTS)
@@ -161,6 +57,5 @@ namespace GatorLib
         }
 
         IO[] _inputs;
-        IO[] _outputs;
     }
 }

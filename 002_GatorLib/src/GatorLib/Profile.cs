@@ -14,7 +14,7 @@ namespace GatorLib
 
     [Serializable]
     [System.Runtime.InteropServices.ComVisible(true)]
-    public class Profile
+    public partial class Profile
     {
         #region Static Constants
         /// <summary>
@@ -39,7 +39,6 @@ namespace GatorLib
         /// "03".
         /// </summary>
         private byte _pid;
-        private Localization _localizer;
         #endregion
 
 
@@ -243,10 +242,6 @@ namespace GatorLib
         {
             get; set;
         }
-        public Boolean RAUAddUserToProfile01
-        {
-            get; set;
-        }
         public Boolean RAUAddUserToProfile02
         {
             get; set;
@@ -309,10 +304,6 @@ namespace GatorLib
         }
 
         public Boolean RPAActivateProfile00
-        {
-            get; set;
-        }
-        public Boolean RPAActivateProfile01
         {
             get; set;
         }
@@ -402,10 +393,6 @@ namespace GatorLib
         {
             get; set;
         }
-        public Boolean RDODualCodeOpeningWithProfile01
-        {
-            get; set;
-        }
         public Boolean RDODualCodeOpeningWithProfile02
         {
             get; set;
@@ -468,10 +455,6 @@ namespace GatorLib
         }
 
         public Boolean RDUDualCodeUploadWithProfile00
-        {
-            get; set;
-        }
-        public Boolean RDUDualCodeUploadWithProfile01
         {
             get; set;
         }
@@ -543,10 +526,6 @@ namespace GatorLib
         {
             get; set;
         }
-        public Boolean RWPRestrictedByTimeProgram1
-        {
-            get; set;
-        }
         public Boolean RWPRestrictedByTimeProgram2
         {
             get; set;
@@ -564,10 +543,6 @@ namespace GatorLib
         {
             get; set;
         }
-        public Boolean RTDRestrictedByTimeDelay1
-        {
-            get; set;
-        }
         public Boolean RTDRestrictedByTimeDelay2
         {
             get; set;
@@ -578,10 +553,6 @@ namespace GatorLib
         }
 
         public Boolean RSSRestrictedByImmediateBlocking
-        {
-            get; set;
-        }
-        public Boolean RSSRestrictedByExternalSignalOpening
         {
             get; set;
         }
@@ -988,37 +959,6 @@ namespace GatorLib
             }
 
             return (bool)typeof(Profile).GetProperty("RWPRestrictedByTimeProgram" + timeProgramNo.ToString("0")).GetValue(this);
-        }
-
-        public bool getDualCodeUploadWithProfile(byte pid)
-        {
-            if (pid > 16)
-            {
-                throw new ArgumentOutOfRangeException("Profile must be in range from 00 to " + 16.ToString("00"));
-            }
-
-            return (bool)typeof(Profile).GetProperty("RDUDualCodeUploadWithProfile" + pid.ToString("00")).GetValue(this);
-        }
-
-        public bool getDualCodeOpeningWithProfile(byte pid)
-        {
-            if (pid >16)
-            {
-                throw new ArgumentOutOfRangeException("Profile must be in range from 00 to " + 16.ToString("00"));
-            }
-
-            return (bool)typeof(Profile).GetProperty("RDODualCodeOpeningWithProfile" + pid.ToString("00")).GetValue(this);
-        }
-
-        public bool getActivateProfileAllowed(byte pid)
-        {
-            if (pid > 16)
-            {
-                throw new ArgumentOutOfRangeException("Profile must be in range from 00 to " + 16.ToString("00"));
-            }
-
-            return (bool)typeof(Profile).GetProperty("RPAActivateProfile" + pid.ToString("00")).GetValue(this);
-
         }
 
         public bool getAddUserAllowed(byte pid)

@@ -8,14 +8,9 @@ namespace GatorLib
     /// Expiry date and time of a profile, kept as raw bytes. No field is range-checked.
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(true)]
-    public class ProfileLifeTime
+    public partial class ProfileLifeTime
     {
         #region Private members
-        private byte _day;
-        private byte _month;
-        private byte _year;
-        private byte _hour;
-        private byte _minute;
         private Localization _localizer;
         #endregion
         #region Static members
@@ -172,15 +167,6 @@ namespace GatorLib
         #endregion
 
         #region Constructors
-        public ProfileLifeTime(byte day, byte month, byte year, byte hour, byte minute, Localization localizer)
-        {
-            Month = month;
-            Year = year;
-            Day = day;
-            Hour = hour;
-            Minute = minute;
-            _localizer = localizer;
-        }
 
         /// <summary>
         /// Every field starts at 255. Year 255 differs from YEAR_VALUE_INFINITE (127), so

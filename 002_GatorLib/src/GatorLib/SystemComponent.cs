@@ -17,7 +17,7 @@ namespace GatorLib
     /// it implements the "SecurityLevel 1- 3"- segments possible at each component
     /// specified in spec sheet 518-UL-SL
     /// </summary>
-    public abstract class SystemComponent
+    public abstract partial class SystemComponent
     {
         #region properties
 
@@ -72,7 +72,7 @@ namespace GatorLib
     /// A component with no data beyond the base fields.
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(true)]
-    public class SystemComponentRenvetiaOTC : SystemComponent
+    public partial class SystemComponentRenvetiaOTC : SystemComponent
     {
 
 

@@ -17,7 +17,7 @@ namespace GatorLib
     /// it implements the "SecurityLevel 1- 3"- segments possible at each lock
     /// specified in spec sheet 518-UL-SL
     /// </summary>
-    public class SystemComponentKeypad : SystemComponent
+    public partial class SystemComponentKeypad : SystemComponent
     {
 
         public bool IsMaster

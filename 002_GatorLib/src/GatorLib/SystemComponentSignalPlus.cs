@@ -17,7 +17,7 @@ namespace GatorLib
     /// it implements the "SecurityLevel 1- 3"- segments possible at each signalbox
     /// specified in spec sheet 518-UL-SL
     /// </summary>
-    public class SystemComponentSignalPlus : SystemComponent
+    public partial class SystemComponentSignalPlus : SystemComponent
     {
 
 

@@ -9,16 +9,9 @@ namespace GatorLib
     /// entries, while NumberOfLocks limits which of them the accessors accept.
     /// </summary>
     [ComVisible(true)]
-    public class SystemConfiguration
+    public partial class SystemConfiguration
     {
-        private byte _inputTimeout;
-        public List<AutoCloseTime> AutoCloseTimes;
-        public List<ConfigurationLock.LOCK_TYPES> AllLockTypes;
-        private bool[] _signalBoxAssigned;
-        private byte _numberOfLocks, _numberOfAdditionalKeypads;
         private ushort _unsecuredAlarmDelay;
-
-        public event NumberOfLocksChangedEvent NumberOfLocksChanged;
 
         public SystemConfiguration(ushort[] autoCloseTimes, ConfigurationLock.LOCK_TYPES[] lockTypes, bool[] signalBoxAssigned, byte numberOfLocks, byte numberOfAdditionalKeypads,
             bool gatewayPresent, bool renvetiaOTCPresent, bool openingResponsibilityActive, bool openingResponsibilityReset, bool dayNightLockingActive, bool initialConfigComplete, bool penaltyActive, bool loopAddresses, bool parallelCodeActive, bool parallelCodeUserSync,
@@ -124,18 +117,6 @@ namespace GatorLib
             UnsecuredAlarmDelayActive = false;
         }
 
-        /// <summary>
-        /// Unlike the other per-lock accessors this one does not wrap lockNo modulo 15, so lockNo
-        /// 15 or above always throws.
-        /// </summary>
-        public void setAutoCloseTime(byte lockNo, ushort autoCloseTime)
-        {
-            if (lockNo >= NumberOfLocks)
-                throw new ArgumentOutOfRangeException("Lock number must not be greater than number of locks in the system");
-
-            AutoCloseTimes[lockNo].Time = autoCloseTime;
-        }
-
         public void setSignalBoxAssigned(byte lockNo, bool hasSignalBox)
         {
             // Wrapping folds a B-channel index onto its A slot, e.g. 17 becomes 2, so both
@@ -182,37 +163,6 @@ namespace GatorLib
             return AutoCloseTimes[lockNo].Time;
         }
 
-        /// <summary>
-        /// Mutable wrapper so a lock's auto close time can be edited through a reference held by
-        /// list bindings.
-        /// </summary>
-        public class AutoCloseTime
-        {
-            private ushort _autoCloseTime;
-
-            public ushort Time
-            {
-                get
-                {
-                    return _autoCloseTime;
-                }
-                set
-                {
-                    _autoCloseTime = value;
-                }
-            }
-
-            public AutoCloseTime()
-            {
-                Time = 0;
-            }
-
-            public AutoCloseTime(ushort autoCloseTime)
-            {
-                Time = autoCloseTime;
-            }
-        }
-
         public ushort UnsecuredAlarmDelay
         {
             get
@@ -229,23 +179,6 @@ namespace GatorLib
                     _unsecuredAlarmDelay = value;
             }
         }
-        public bool GatewayPresent { get; set; }
-        public bool RenvetiaOTCPresent { get; set; }
-        public bool OpeningResponsibilityActive { get; set; }
-        public bool OpeningResponsibilityReset { get; set; }
-        public bool DayNightLockingActive { get; set; }
-        public bool InitialConfigComplete { get; set; }
-        public bool PenaltyActive { get; set; }
-        public bool LoopAddresses { get; set; }
-        public bool ParallelModeActiveChannelA { get; set; }
-        public bool ParallelModeActiveChannelB { get; set; }
-        public bool ParallelModeUserSync { get; set; }
-        public bool ParallelModeLoopAddresses { get; set; }
-        public bool OpenCloseSequenceActive { get; set; }
-        public bool IsMasterKeypad { get; set; }
-        public bool UnsecuredAlarmDelayActive { get; set; }
-        public bool TimeDelayDualMode { get; set; }
-        public bool RedundancyCheck { get; set; }
 
         public byte NumberOfLocks
         {
@@ -285,35 +218,6 @@ namespace GatorLib
                     throw new ArgumentOutOfRangeException("Number additional keypads must be in range from 0 to " + 1.ToString("0"));
 
                 _numberOfAdditionalKeypads = value;
-            }
-        }
-
-        public byte InputTimeout
-        {
-            get
-            {
-                return _inputTimeout;
-            }
-            set
-            {
-                // Values of 8 or less are stored as 8, so 8 is the minimum timeout.
-                if (value <= 8)
-                    _inputTimeout = 8;
-                else
-                    _inputTimeout = value;
-            }
-        }
-
-        public delegate void NumberOfLocksChangedEvent(object source, NoOfLocksChangedArgs e);
-
-        public class NoOfLocksChangedArgs : EventArgs
-        {
-            public byte NewNumberOfLocks, OldNumberOfLocks;
-
-            public NoOfLocksChangedArgs(byte oldNumberOfLocks, byte newNumberOfLocks)
-            {
-                NewNumberOfLocks = newNumberOfLocks;
-                OldNumberOfLocks = oldNumberOfLocks;
             }
         }
     }

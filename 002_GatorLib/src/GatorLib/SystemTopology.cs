@@ -8,13 +8,9 @@ namespace GatorLib
     /// selected; -1 means none selected.
     /// </summary>
     [ComVisible(true)]
-    public class SystemTopology
+    public partial class SystemTopology
     {
-        public List<SystemComponent> Components { get; }
         public List<SystemComponentLock> Locks { get; }
-        public List<SystemComponentKeypad> Keypads { get; }
-        public List<SystemComponentRenvetiaOTC> RenvetiaOTC { get; }
-        public List<SystemComponentSignalPlus> SignalPlus { get; }
 
         public int SelectedLock { get; set; }
 

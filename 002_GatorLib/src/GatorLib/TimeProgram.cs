@@ -7,24 +7,8 @@ namespace GatorLib
     /// Weekly program with one active flag and one start and end time per day, days indexed 0 to 6.
     /// </summary>
     [ComVisible(true)]
-    public class TimeProgram
+    public partial class TimeProgram
     {
-        /// <summary>
-        /// Encodes times as hour times 1000 plus minute so an ordinary comparison orders them, e.g.
-        /// 08:30 is 8030 and 17:05 is 17005; the largest value 23059 fits a ushort.
-        /// </summary>
-        private bool timesValid(byte startHour, byte startMinute, byte endHour, byte endMinute)
-        {
-            ushort startTime = (ushort)((startHour * 1000) + startMinute);
-            ushort endTime = (ushort)(endHour * 1000);
-            endTime += endMinute;
-
-            // Equal start and end times count as valid, so a zero-length window is allowed.
-            if (startTime > endTime)
-                return false;
-            else
-                return true;
-        }
 
 
         public string StartString0
@@ -67,86 +51,6 @@ namespace GatorLib
 
             }
         }
-        public string StartString2
-        {
-            get
-            {
-                return (StartHour2.ToString("00") + ":" + StartMinute2.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.StartHour2 = byte.Parse(temp[0]);
-                this.StartMinute2 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour2, StartMinute2, EndHour2, EndMinute2))
-                    throw new Exception("Invalid Times");
-
-            }
-        }
-        public string StartString3
-        {
-            get
-            {
-                return (StartHour3.ToString("00") + ":" + StartMinute3.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.StartHour3 = byte.Parse(temp[0]);
-                this.StartMinute3 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour3, StartMinute3, EndHour3, EndMinute3))
-                    throw new Exception("Invalid Times");
-
-            }
-        }
-        public string StartString4
-        {
-            get
-            {
-                return (StartHour4.ToString("00") + ":" + StartMinute4.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.StartHour4 = byte.Parse(temp[0]);
-                this.StartMinute4 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour4, StartMinute4, EndHour4, EndMinute4))
-                    throw new Exception("Invalid Times");
-
-            }
-        }
-        public string StartString5
-        {
-            get
-            {
-                return (StartHour5.ToString("00") + ":" + StartMinute5.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.StartHour5 = byte.Parse(temp[0]);
-                this.StartMinute5 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour5, StartMinute5, EndHour5, EndMinute5))
-                    throw new Exception("Invalid Times");
-
-            }
-        }
-        public string StartString6
-        {
-            get
-            {
-                return (StartHour6.ToString("00") + ":" + StartMinute6.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.StartHour6 = byte.Parse(temp[0]);
-                this.StartMinute6 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour6, StartMinute6, EndHour6, EndMinute6))
-                    throw new Exception("Invalid Times");
-
-            }
-        }
 
         /// <summary>
         /// Setting an end before the matching start throws, but only after the new end has been
@@ -169,131 +73,6 @@ namespace GatorLib
                     throw new Exception("Invalid Times");
             }
         }
-        public string EndString1
-        {
-            get
-            {
-                return (EndHour1.ToString("00") + ":" + EndMinute1.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.EndHour1 = byte.Parse(temp[0]);
-                this.EndMinute1 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour1, StartMinute1, EndHour1, EndMinute1))
-                    throw new Exception("Invalid Times");
-            }
-        }
-        public string EndString2
-        {
-            get
-            {
-                return (EndHour2.ToString("00") + ":" + EndMinute2.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.EndHour2 = byte.Parse(temp[0]);
-                this.EndMinute2 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour2, StartMinute2, EndHour2, EndMinute2))
-                    throw new Exception("Invalid Times");
-            }
-        }
-        public string EndString3
-        {
-            get
-            {
-                return (EndHour3.ToString("00") + ":" + EndMinute3.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.EndHour3 = byte.Parse(temp[0]);
-                this.EndMinute3 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour3, StartMinute3, EndHour3, EndMinute3))
-                    throw new Exception("Invalid Times");
-            }
-        }
-        public string EndString4
-        {
-            get
-            {
-                return (EndHour4.ToString("00") + ":" + EndMinute4.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.EndHour4 = byte.Parse(temp[0]);
-                this.EndMinute4 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour4, StartMinute4, EndHour4, EndMinute4))
-                    throw new Exception("Invalid Times");
-            }
-        }
-        public string EndString5
-        {
-            get
-            {
-                return (EndHour5.ToString("00") + ":" + EndMinute5.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.EndHour5 = byte.Parse(temp[0]);
-                this.EndMinute5 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour5, StartMinute5, EndHour5, EndMinute5))
-                    throw new Exception("Invalid Times");
-            }
-        }
-        public string EndString6
-        {
-            get
-            {
-                return (EndHour6.ToString("00") + ":" + EndMinute6.ToString("00"));
-            }
-            set
-            {
-                string[] temp = value.Split(':');
-                this.EndHour6 = byte.Parse(temp[0]);
-                this.EndMinute6 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour6, StartMinute6, EndHour6, EndMinute6))
-                    throw new Exception("Invalid Times");
-            }
-        }
-        public bool DayActive0 { get; set; }
-        public bool DayActive1 { get; set; }
-        public bool DayActive2 { get; set; }
-        public bool DayActive3 { get; set; }
-        public bool DayActive4 { get; set; }
-        public bool DayActive5 { get; set; }
-        public bool DayActive6 { get; set; }
-        public byte StartHour0 { get; set; }
-        public byte StartHour1 { get; set; }
-        public byte StartHour2 { get; set; }
-        public byte StartHour3 { get; set; }
-        public byte StartHour4 { get; set; }
-        public byte StartHour5 { get; set; }
-        public byte StartHour6 { get; set; }
-        public byte EndHour0 { get; set; }
-        public byte EndHour1 { get; set; }
-        public byte EndHour2 { get; set; }
-        public byte EndHour3 { get; set; }
-        public byte EndHour4 { get; set; }
-        public byte EndHour5 { get; set; }
-        public byte EndHour6 { get; set; }
-        public byte StartMinute0 { get; set; }
-        public byte StartMinute1 { get; set; }
-        public byte StartMinute2 { get; set; }
-        public byte StartMinute3 { get; set; }
-        public byte StartMinute4 { get; set; }
-        public byte StartMinute5 { get; set; }
-        public byte StartMinute6 { get; set; }
-        public byte EndMinute0 { get; set; }
-        public byte EndMinute1 { get; set; }
-        public byte EndMinute2 { get; set; }
-        public byte EndMinute3 { get; set; }
-        public byte EndMinute4 { get; set; }
-        public byte EndMinute5 { get; set; }
-        public byte EndMinute6 { get; set; }
 
         /// <summary>
         /// Arrays longer than 7 are accepted and only their first 7 entries are used; times are
@@ -359,16 +138,6 @@ namespace GatorLib
 
             for (byte i = 0; i < 7; i++)
                 setEndMinute(i, 0);
-        }
-
-        public byte getStartHour(byte day)
-        {
-            if (day >= 7)
-                throw new ArgumentOutOfRangeException("Day must be in range from 0 to 6!");
-
-            // Looks up the numbered property by name, so renaming StartHour0 to StartHour6 makes
-            // GetProperty return null and this call throw.
-            return (byte)(typeof(TimeProgram).GetProperty("StartHour" + (day).ToString("0")).GetValue(this));
         }
 
         public byte getStartMinute(byte day)

@@ -7,15 +7,8 @@ namespace GatorLib
     /// Wraps the native bus driver; the driver's state is held in the DLL, not in this object.
     /// </summary>
     [ComVisible(true)]
-    public class UARTCom
+    public partial class UARTCom
     {
-        private const string dllName = @"Cawibus5_Win32.dll";
-
-        public enum STATUS : byte
-        {
-            C_UART_STATUS_NEED_DUALCODE = 1,
-            C_UART_STATUS_SEND_TARGET_LOCK = 2
-        };
 
         public enum COMMANDS : byte
         {
@@ -35,10 +28,8 @@ namespace GatorLib
         /// The PC registers on the bus with this address when the driver is initialised.
         /// </summary>
         public const byte PC_ADDRESS = 0x80;
-        public const byte LOCK_BASE_ADDRESS = 0x20;
 
         public COMMANDS lastCommand = COMMANDS.C_UART_CMD_NONE;
-        public byte LastTargetLock { get; set; } = 0xFF;
         public byte LastCawibusChannel { get; set; } = 0xFF;
 
         [DllImport(dllName, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, EntryPoint = "hardware_init")]
@@ -49,9 +40,6 @@ namespace GatorLib
 
         [DllImport(dllName, CallingConvention = CallingConvention.Cdecl, EntryPoint = "hardware_cawibus_receive")]
         private static extern byte hardware_cawibus_receive(IntPtr out_buffer, ulong timeout);
-
-        [DllImport(dllName, CallingConvention = CallingConvention.Cdecl, EntryPoint = "hardware_close_com")]
-        private static extern void hardware_cawibus_close();
 
         public UARTCom(string comPort)
         {

@@ -4,7 +4,7 @@ using System.Drawing.Printing;
 
 namespace GarteLor.CommonHelpersNET
 {
-    public class PrinterSelector : CommonSelector<String>
+    public partial class PrinterSelector : CommonSelector<String>
     {
         public PrinterSelector(string caption) : base(caption) {}
 

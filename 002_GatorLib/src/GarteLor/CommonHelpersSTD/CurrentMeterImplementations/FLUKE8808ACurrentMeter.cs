@@ -7,12 +7,11 @@ using System.Runtime.InteropServices;
 namespace GarteLor.CommonHelpersSTD.CurrentMeterImplementations
 {
     [ComVisible(true)]
-    public class FLUKE8808ACurrentMeter : CurrentMeterInterface
+    public partial class FLUKE8808ACurrentMeter : CurrentMeterInterface
     {
         const int BAUDRATE = 9600;
         const int READ_TIMEOUT = 2000; // in ms
         const string COMMAND_OK_STRING = "=>";
-        private SerialPort _port;
 
 
         /// <summary>
@@ -84,18 +83,6 @@ namespace GarteLor.CommonHelpersSTD.CurrentMeterImplementations
 
 
             return true;
-        }
-
-
-        public void initialize()
-        { 
-            _port.BaudRate = BAUDRATE;
-            _port.Open();
-            _port.NewLine = "\r\n";
-            // data bits are 8
-
-            if (!setCurrentDCMode())
-                throw new Exception("Konnte ADC-Modus nicht setzen!");
         }
 
 
