@@ -40,7 +40,7 @@ namespace Gator.Tests
             thread.Start();
             thread.Join();
             if (failure != null)
-                throw new Exception(failure.Message, failure);
+                throw new Exception(failure.Message + Environment.NewLine + "Messages: " + string.Join(Environment.NewLine, Messages), failure);
         }
 
         private static void closeMessageBoxes()

@@ -1465,8 +1465,8 @@ namespace GatorLib
                     this._keypadConfig.getDSTOptions().NorthernHemisphere = Convert.ToBoolean(dkConfigPage[buildIndex] & (1 << 4));
                     this._keypadConfig.getDSTOptions().WinterChanged = Convert.ToBoolean(dkConfigPage[buildIndex] & (1 << 5));
                     this._keypadConfig.getDSTOptions().SummerChanged = Convert.ToBoolean(dkConfigPage[buildIndex] & (1 << 6));
-                    // A set bit 7 clears SummerWinterNext, and a clear bit 7 sets it.
-                    this._keypadConfig.getDSTOptions().SummerWinterNext = !Convert.ToBoolean(dkConfigPage[buildIndex] & (1 << 7));
+                    // Bit 7 is SummerWinterNext, as getKeypadConfigPage writes it.
+                    this._keypadConfig.getDSTOptions().SummerWinterNext = Convert.ToBoolean(dkConfigPage[buildIndex] & (1 << 7));
                     buildIndex++;
                     // The stored byte is an offset from 2000.
                     this._keypadConfig.getDSTOptions().BaseYear = (ushort)(dkConfigPage[buildIndex++] + 2000);

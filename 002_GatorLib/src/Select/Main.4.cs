@@ -705,9 +705,8 @@ namespace Select
 					foreach (XmlNode dataNode in data.ChildNodes)
 					{
 						int pID = int.Parse(dataNode.SelectSingleNode("PID").InnerText);
-						// A PID equal to Profiles.Count passes this check, and the indexer on the
-						// next line then decides what happens.
-						if (pID > _overallConfig.LockConfig[thisIndex].Profiles.Count) throw new InvalidDataException("PID missing for profile " + pID.ToString("00") + " in lock " + thisIndex.ToString("00"));
+						// A PID must name one of the lock's profiles.
+						if (pID >= _overallConfig.LockConfig[thisIndex].Profiles.Count) throw new InvalidDataException("PID missing for profile " + pID.ToString("00") + " in lock " + thisIndex.ToString("00"));
 						_overallConfig.LockConfig[thisIndex].Profiles[pID].ProfileName = dataNode.SelectSingleNode("Name").InnerText;
 					}
 				}

@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using GatorLib;
+using Select;
+using Xunit;
+
+namespace Gator.Tests
+{
+    [Collection("ui")]
+    public class FileTests
+    {
+        /// <summary>A configuration of two locks edited in the program, lock A00 selected.</summary>
+        internal static Main StartWithEditedConfiguration()
+        {
+            Main main = Ui.Start();
+            OverallConfig config = Ui.Get<OverallConfig>(main, "_overallConfig");
+            SystemConfiguration system = config.KeypadConfig.getSystemConfiguration();
+            system.NumberOfLocks = 2;
+            system.AllLockTypes[0] = ConfigurationLock.LOCK_TYPES.GATOR_3000;
+            system.AllLockTypes[1] = ConfigurationLock.LOCK_TYPES.GATOR_3000;
+            config.LockConfig[0].LockType.LockType = ConfigurationLock.LOCK_TYPES.GATOR_3000;
+            config.LockConfig[0].ConfigName = "FRONT SAFE  ";
+            config.LockConfig[0].getUser(3).UCDString = "246810";
+            config.LockConfig[0].getUser(3).PID = 2;
+            config.LockConfig[0].getUser(3).UserActive = true;
+            config.LockConfig[0].Profiles[2].ProfileName = "Cashier";
+            config.KeypadConfig.setTimeProgram(1, 2, 7, 30, 18, 45);
+            config.KeypadConfig.setTimeDelay(2, 15, 5);
+            config.KeypadConfig.getDSTOptions().DSTEnabled = true;
+            Ui.Call(main, "fillSystemOverview");
+            Ui.Call(main, "updateBindingsFromConfig");
+            return main;
+        }
+
+        internal static byte[] LockImage(Main main, int lockIndex) => (byte[])Ui.Call(main, "getLockConfig", (byte)lockIndex);
+
+        [Fact]
+        public void SaveAsGscAndOpenAgainGivesTheSameConfiguration()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gsc");
+            Ui.Run(() =>
+            {
+                Main saved = StartWithEditedConfiguration();
+                Ui.Call(saved, "saveXML", file);
+                byte[] image = LockImage(saved, 0);
+                saved.Close();
+
+                Main opened = Ui.Start();
+                Ui.Call(opened, "loadXML", file, false, false, byte.MaxValue);
+                Ui.Call(opened, "fillSystemOverview");
+                OverallConfig config = Ui.Get<OverallConfig>(opened, "_overallConfig");
+
+                Assert.Equal(image, LockImage(opened, 0));
+                Assert.Equal("Cashier", config.LockConfig[0].Profiles[2].ProfileName);
+                Assert.Equal("24681000", config.LockConfig[0].getUser(3).UCDString);
+                Assert.Equal(2, config.KeypadConfig.getSystemConfiguration().NumberOfLocks);
+                Assert.Equal(0, Ui.Get<SystemTopology>(opened, "_systemTopology").SelectedLock);
+                opened.Close();
+            });
+        }
+    
+
+        [Fact]
+        public void SaveAsGlcAndOpenAgainGivesTheSameConfiguration()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".glc");
+            Ui.Run(() =>
+            {
+                Main saved = StartWithEditedConfiguration();
+                byte[] image = LockImage(saved, 0);
+                File.WriteAllBytes(file, image);
+                saved.Close();
+
+                Main opened = Ui.Start();
+                Ui.Call(opened, "putLockConfig", File.ReadAllBytes(file), (byte)0);
+                OverallConfig config = Ui.Get<OverallConfig>(opened, "_overallConfig");
+
+                Assert.Equal(image, LockImage(opened, 0));
+                Assert.Equal(ConfigurationLock.LOCK_TYPES.GATOR_3000, config.LockConfig[0].LockType.LockType);
+                Assert.Equal(45, config.KeypadConfig.getTimeProgram(1).getEndMinute(2));
+                Assert.True(config.LockConfig[0].isFilled);
+                opened.Close();
+            });
+        }
+
+        [Fact]
+        public void MetadataRenamesOnlyTheProfilesOfTheSelectedLock()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gsc");
+            Ui.Run(() =>
+            {
+                Main saved = StartWithEditedConfiguration();
+                Ui.Call(saved, "saveXML", file);
+                saved.Close();
+
+                Main opened = Ui.Start();
+                OverallConfig config = Ui.Get<OverallConfig>(opened, "_overallConfig");
+                string before = config.LockConfig[0].getUser(3).UCDString;
+                Ui.Call(opened, "loadXML", file, true, false, (byte)0);
+
+                Assert.Equal("Cashier", config.LockConfig[0].Profiles[2].ProfileName);
+                Assert.Equal(before, config.LockConfig[0].getUser(3).UCDString);
+                opened.Close();
+            });
+        }
+
+        [Fact]
+        public void FilesWithMissingOrWrongNodesAreRefused()
+        {
+            string noGlobal = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gsc");
+            string badPid = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gsc");
+            File.WriteAllText(noGlobal, "<Root><SystemConfig><Locks/></SystemConfig></Root>");
+            File.WriteAllText(badPid, "<Root><Global><LastSelectedLock>A00</LastSelectedLock></Global><SystemConfig><Locks><Lock><Name>LockA00</Name>"
+                + "<ProfileMetadata><Profile><Name>X</Name><PID>17</PID></Profile></ProfileMetadata></Lock></Locks></SystemConfig></Root>");
+            Ui.Run(() =>
+            {
+                Main main = Ui.Start();
+
+                Assert.Equal("Global node missing!", Assert.Throws<InvalidDataException>(() => Ui.Call(main, "loadXML", noGlobal, false, false, byte.MaxValue)).Message);
+                Assert.Throws<InvalidDataException>(() => Ui.Call(main, "loadXML", badPid, true, false, byte.MaxValue));
+                Assert.Throws<InvalidDataException>(() => Ui.Call(main, "putLockConfig", new byte[] { 46, 0, 250, 0, 38, 0, 55, 0 }, (byte)0));
+                main.Close();
+            });
+        }
+    }
+}
