@@ -19,6 +19,7 @@ namespace Gator.Tests
             system.AllLockTypes[0] = ConfigurationLock.LOCK_TYPES.GATOR_3000;
             system.AllLockTypes[1] = ConfigurationLock.LOCK_TYPES.GATOR_3000;
             config.LockConfig[0].LockType.LockType = ConfigurationLock.LOCK_TYPES.GATOR_3000;
+            config.LockConfig[1].LockType.LockType = ConfigurationLock.LOCK_TYPES.GATOR_3000;
             config.LockConfig[0].ConfigName = "FRONT SAFE  ";
             config.LockConfig[0].getUser(3).UCDString = "246810";
             config.LockConfig[0].getUser(3).PID = 2;

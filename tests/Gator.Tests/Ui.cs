@@ -27,6 +27,8 @@ namespace Gator.Tests
         public static void Run(Action body)
         {
             Exception failure = null;
+            lock (Messages)
+                Messages.Clear();
             Thread thread = new Thread(() =>
             {
                 System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -34,7 +36,11 @@ namespace Gator.Tests
                 closer.Start();
                 try { body(); }
                 catch (Exception ex) { failure = ex; }
-                finally { closer.Stop(); }
+                finally
+                {
+                    closer.Stop();
+                    disposeStarted();
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -56,10 +62,29 @@ namespace Gator.Tests
             }
         }
 
+        [ThreadStatic]
+        private static List<Main> started;
+
+        /// <summary>
+        /// Disposes the windows a test started, their tool strip hosts first: under Mono a host
+        /// left to the finalizer crashes the runner when it exits.
+        /// </summary>
+        private static void disposeStarted()
+        {
+            foreach (Main main in started ?? new List<Main>())
+            {
+                foreach (ToolStripControlHost host in Get<StatusStrip>(main, "statusStripMain").Items.OfType<ToolStripControlHost>().ToList())
+                    host.Dispose();
+                main.Dispose();
+            }
+            started = null;
+        }
+
         /// <summary>Builds the main window as the program starts it: constructor, then Load.</summary>
         public static Main Start()
         {
             Main main = new Main();
+            (started = started ?? new List<Main>()).Add(main);
             main.Show();
             Application.DoEvents();
             return main;

@@ -195,10 +195,13 @@ namespace Select
                 //messy bindings all at once. 
                 tabControlKeypadLock.Enabled = false;
                 Application.DoEvents();
-                // Handlers are added on every call and never removed. Calling this again on the
-                // same config adds duplicate subscriptions.
+                // Each handler is removed before it is added, so calling this again on the same
+                // config keeps one subscription each.
+                _overallConfig.KeypadConfigChanged -= new OverallConfig.KeypadConfigChangedDelegate(KeypadConfigChangedHandler);
                 _overallConfig.KeypadConfigChanged += new OverallConfig.KeypadConfigChangedDelegate(KeypadConfigChangedHandler);
+                _overallConfig.KeypadConfig.getSystemConfiguration().NumberOfLocksChanged -= new SystemConfiguration.NumberOfLocksChangedEvent(Main_NumberOfLocksChanged);
                 _overallConfig.KeypadConfig.getSystemConfiguration().NumberOfLocksChanged += new SystemConfiguration.NumberOfLocksChangedEvent(Main_NumberOfLocksChanged);
+                _overallConfig.ParseConfigException -= new OverallConfig.ParseConfigExceptionDelegate(_overallConfig_ParseConfigException);
                 _overallConfig.ParseConfigException += new OverallConfig.ParseConfigExceptionDelegate(_overallConfig_ParseConfigException);
                 textBoxConfigHash.DataBindings.Clear();
                 // Lock-level fields bind to the selected lock. Changing SelectedLock needs this
@@ -557,10 +560,11 @@ namespace Select
         }
         private void Main_NumberOfLocksChanged(object source, SystemConfiguration.NoOfLocksChangedArgs e) {
             int selLock = _systemTopology.SelectedLock;
-            // Lock indexes are taken modulo 15 before comparing with NumberOfLocks. For example,
-            // index 17 gives slot 2, which is kept while NumberOfLocks is 3 or more. An unset
-            // selection of -1, or a slot beyond the new count, falls back to lock 0.
-            if (selLock == -1 || selLock % 15 >= _overallConfig.KeypadConfig.getSystemConfiguration().NumberOfLocks) {
+            // Lock indexes are taken modulo 15 before comparing with the new number of locks,
+            // which is not stored yet while the event runs. For example, index 17 gives slot 2,
+            // which is kept while the new count is 3 or more. An unset selection of -1, or a slot
+            // beyond the new count, falls back to lock 0.
+            if (selLock == -1 || selLock % 15 >= e.NewNumberOfLocks) {
                 _systemTopology.SelectedLock = 0;
             }
         }
