@@ -80,13 +80,18 @@ namespace Gator.Tests
             started = null;
         }
 
-        /// <summary>Builds the main window as the program starts it: constructor, then Load.</summary>
+        /// <summary>
+        /// Builds the main window as the program starts it, constructor then Load, and forgets the
+        /// messages of the start.
+        /// </summary>
         public static Main Start()
         {
             Main main = new Main();
             (started = started ?? new List<Main>()).Add(main);
             main.Show();
             Application.DoEvents();
+            lock (Messages)
+                Messages.Clear();
             return main;
         }
 

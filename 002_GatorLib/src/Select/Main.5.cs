@@ -203,9 +203,10 @@ namespace Select
                         }
                         // The lock chosen in the form must match the lock that reported itself in
                         // status 173: SelectedLock % 15 must equal LastTargetLock - 32, and the
-                        // channel must agree with the half of the range. For example, SelectedLock
-                        // 17 needs LastTargetLock 34 on channel 1.
-                        if (_systemTopology.SelectedLock % 15 != com.LastTargetLock - 32 || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock > 15) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < 15))
+                        // channel must agree with the half of the range: locks 0 to 14 are on
+                        // channel 0, locks 15 to 29 on channel 1. For example, SelectedLock 17
+                        // needs LastTargetLock 34 on channel 1.
+                        if (_systemTopology.SelectedLock % 15 != com.LastTargetLock - 32 || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock >= 15) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < 15))
                         {
                             data2[0] = 172;
                             data2[1] = 0;
@@ -268,7 +269,7 @@ namespace Select
                             // 18.
                             _systemTopology.SelectedLock = com.LastTargetLock - 32 + com.LastCawibusChannel * 15;
                         }
-                        if (_systemTopology.SelectedLock % 15 != com.LastTargetLock - 32 || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock > 15) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < 15))
+                        if (_systemTopology.SelectedLock % 15 != com.LastTargetLock - 32 || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock >= 15) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < 15))
                         {
                             data2[0] = 172;
                             data2[1] = 0;
