@@ -672,16 +672,16 @@ namespace GatorControl
             }
 
             // The reply order is day, month, year, hour, minute, second at offsets 6-11, with the
-            // year stored as an offset from 2000. These offsets are the gateway layout, and the
-            // standalone path reads them too. An out-of-range value makes the DateTime constructor
-            // throw.
+            // year stored as an offset from 2000; standalone replies carry them 29 bytes further
+            // in. An out-of-range value makes the DateTime constructor throw.
+            int o = gatewayAddress != 0 ? 6 : 35;
             time = new DateTime(
-                year: convert_bcd_to_dec(RxBuffer[8]) + 2000,
-                month: (int)convert_bcd_to_dec(RxBuffer[7]),
-                day: (int)convert_bcd_to_dec(RxBuffer[6]),
-                hour: (int)convert_bcd_to_dec(RxBuffer[9]),
-                minute: (int)convert_bcd_to_dec(RxBuffer[10]),
-                second: (int)convert_bcd_to_dec(RxBuffer[11]));
+                year: convert_bcd_to_dec(RxBuffer[o + 2]) + 2000,
+                month: (int)convert_bcd_to_dec(RxBuffer[o + 1]),
+                day: (int)convert_bcd_to_dec(RxBuffer[o]),
+                hour: (int)convert_bcd_to_dec(RxBuffer[o + 3]),
+                minute: (int)convert_bcd_to_dec(RxBuffer[o + 4]),
+                second: (int)convert_bcd_to_dec(RxBuffer[o + 5]));
             return retVal;
         }
 
@@ -1099,8 +1099,8 @@ namespace GatorControl
             {
                 return GatorReturnCodes.COMMUNICATIONS_ERROR;
             }
-            // A page equal to C_NUMBER_OF_AUDIT_PAGES passes this check.
-            if (!debug && auditPage > C_NUMBER_OF_AUDIT_PAGES)
+            // Pages run from 0 to C_NUMBER_OF_AUDIT_PAGES - 1.
+            if (!debug && auditPage >= C_NUMBER_OF_AUDIT_PAGES)
             {
                 return GatorReturnCodes.WRONG_INPUT;
             }
@@ -1171,8 +1171,10 @@ namespace GatorControl
                 }
             }
 
-            // GatorAuditPage receives the raw reply in both modes here, unlike readAudit, which
-            // realigns standalone packets first.
+            // A standalone reply is realigned to the gateway layout that GatorAuditPage reads, as
+            // readAudit does.
+            if (gatewayAddress == 0)
+                Array.Copy(RxBuffer, 29, RxBuffer, 0, RxBuffer.Length - 29);
             auditBuffer = new GatorAuditPage(RxBuffer);
 
             selreTraPort.setSessionKey(GatorGatewayControlP.GatorGatewayControlP.nullBuffer);
@@ -1340,8 +1342,8 @@ namespace GatorControl
             TxBuffer[27] = (byte)newCode.ToArray().ElementAt(3);
             TxBuffer[28] = (byte)newCode.ToArray().ElementAt(4);
             TxBuffer[29] = (byte)newCode.ToArray().ElementAt(5);
-            // newCode is padded according to the length of oldCode, not its own length.
-            if (oldCode.Length == 6)
+            // A 6-digit newCode is padded by repeating its last two digits, as oldCode is.
+            if (newCode.Length == 6)
             {
                 TxBuffer[30] = (byte)newCode.ToArray().ElementAt(4);
                 TxBuffer[31] = (byte)newCode.ToArray().ElementAt(5);
@@ -3224,7 +3226,7 @@ namespace GatorControl
                         if (tmp >= 0 && tmp <= 9)
                             lockSVNVersion += tmp.ToString("0");
                         else
-                            lockSVNVersion += ((char)(tmp + 48)).ToString();
+                            lockSVNVersion += ((char)(byte)(tmp + 48)).ToString();
                     }
                     return GatorReturnCodes.SUCCESS;
                 }
@@ -3240,7 +3242,7 @@ namespace GatorControl
                         if (tmp >= 0 && tmp <= 9)
                             lockSVNVersion += tmp.ToString("0");
                         else
-                            lockSVNVersion += ((char)(tmp + 48)).ToString();
+                            lockSVNVersion += ((char)(byte)(tmp + 48)).ToString();
                     }
                     return GatorReturnCodes.SUCCESS;
                 }
@@ -3313,7 +3315,7 @@ namespace GatorControl
                         if (tmp >= 0 && tmp <= 9)
                             lockSVNVersion += tmp.ToString("0");
                         else
-                            lockSVNVersion += ((char)(tmp + 48)).ToString();
+                            lockSVNVersion += ((char)(byte)(tmp + 48)).ToString();
                     }
                     // The lock type is only present when the length byte exceeds 12. Otherwise
                     // lockType stays INVALID.
@@ -3359,7 +3361,7 @@ namespace GatorControl
                         if (tmp >= 0 && tmp <= 9)
                             lockSVNVersion += tmp.ToString("0");
                         else
-                            lockSVNVersion += ((char)(tmp + 48)).ToString();
+                            lockSVNVersion += ((char)(byte)(tmp + 48)).ToString();
                     }
                     if (RxBuffer[34] > 12)
                     {

@@ -1,10 +1,7 @@
 namespace GatorControl
 {
-    using GatorLib;
-
     using System;
     using System.Threading;
-    using GarteLor.CommonHelpersSTD;
 
 
     /// <summary>

@@ -222,6 +222,7 @@ namespace QuabeVik
         public override void endConnection()
         {
             sock.Close();
+            sock = null;
         }
     }
 }
