@@ -112,7 +112,7 @@ namespace GatorLock
                 case 193:
                     return new byte[] { 138, 15 }.Concat(Encoding.ASCII.GetBytes(Version)).Concat(new byte[] { 3, 0, 0 }).ToArray();
                 case 195:
-                    return new byte[] { 140, 3, 0, 4, 30 };
+                    return new byte[] { 140, 3, Bcd(0), Bcd(4), Bcd(30) };
                 case 200:
                     return new byte[] { 155, 16 }.Concat(ConfigHash).Concat(Encoding.UTF8.GetBytes(ConfigText)).ToArray();
                 case 202:
