@@ -4,4 +4,4 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build Gator.slnx -nologo -v q
 cd tests/Gator.Tests/bin/Debug/net48
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1400x1000x24" mono xunit.console.exe Gator.Tests.dll -parallel none -noappdomain "$@"
+LD_PRELOAD="$PWD/libptyioctl.so" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1400x1000x24" mono xunit.console.exe Gator.Tests.dll -parallel none -noappdomain "$@"

@@ -26,7 +26,7 @@ namespace Gator.Tests
             public KeypadSession(string session, int lockIndex, string file)
             {
                 string peer = Path.Combine(Path.GetTempPath(), "gator-keypad-" + Guid.NewGuid().ToString("N"));
-                _socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + HostPort + " pty,raw,echo=0,link=" + peer) { UseShellExecute = false });
+                _socat = Process.Start(new ProcessStartInfo("socat", "pty,rawer,link=" + HostPort + " pty,rawer,link=" + peer) { UseShellExecute = false });
                 for (int i = 0; i < 100 && !(File.Exists(HostPort) && File.Exists(peer)); i++)
                     Thread.Sleep(50);
                 Keypad = Process.Start(new ProcessStartInfo("mono", "Keypad.exe " + peer + " " + session + " " + lockIndex + " " + file)
