@@ -166,6 +166,7 @@ namespace GatorLib
             }
         }
 
+        //true if summer entry was changed in the meantime (no update necessary)
         public bool SummerChanged
         {
             [CompilerGenerated]
@@ -178,6 +179,7 @@ namespace GatorLib
             }
         }
 
+        //true if winter entry was changed in the meantime
         public bool WinterChanged
         {
             [CompilerGenerated]

@@ -14,6 +14,10 @@ namespace GatorLib
         
         private byte _baseYear;
 
+        /// <summary>
+        /// Walks back from the last day of March to the first Sunday, the last Sunday of March,
+        /// e.g. 31 March 2024 at 02:00.
+        /// </summary>
         private DateTime calculateDSTSummer(int year)
         {
             DateTime summerDST;
@@ -38,6 +42,9 @@ namespace GatorLib
             return summerDST;
         }
 
+        /// <summary>
+        /// Last Sunday of October at 03:00, e.g. 27 October 2024.
+        /// </summary>
         private DateTime calculateDSTWinter(int year)
         {
             DateTime winterDST;

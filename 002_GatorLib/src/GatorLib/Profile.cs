@@ -145,6 +145,7 @@ namespace GatorLib
             }
         }
 
+        // Operation rights
         public Boolean ROPAllowWithLockClosed
         {
             get; set;
@@ -205,11 +206,13 @@ namespace GatorLib
             get; set;
         }
 
+        // Set actual TD
         public Boolean RSTStartAssignedTD
         {
             get; set;
         }
 
+        // See Change TD
         public Boolean RCTChangeDuressAlarm
         {
             get; set;
@@ -303,6 +306,7 @@ namespace GatorLib
             get; set;
         }
 
+        // see activate profile
         public Boolean RPAActivateProfile00
         {
             get; set;

@@ -98,6 +98,9 @@ namespace GatorLib
             }
         }
 
+        /// <summary>
+        /// The minutes in string form
+        /// </summary>
         public string MinuteString
         {
             get
@@ -110,6 +113,9 @@ namespace GatorLib
             }
         }
 
+        /// <summary>
+        /// The day in string form
+        /// </summary>
         public string DayString
         {
             get
@@ -122,6 +128,9 @@ namespace GatorLib
             }
         }
 
+        /// <summary>
+        /// The month in string form
+        /// </summary>
         public string MonthString
         {
             get

@@ -22,16 +22,25 @@ namespace GatorLib
         #region properties
 
 
+        /// <summary>
+        /// The name of the component
+        /// </summary>
         public string Name
         {
             get; set;
         }
 
+        /// <summary>
+        /// The description of the component
+        /// </summary>
         public string Description
         {
             get;set;
         }
 
+        /// <summary>
+        /// The date of last update of the data
+        /// </summary>
         public DateTime lastUpdateDate
         {
             get; set;

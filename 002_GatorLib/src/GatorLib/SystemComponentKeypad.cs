@@ -20,6 +20,9 @@ namespace GatorLib
     public partial class SystemComponentKeypad : SystemComponent
     {
 
+        /// <summary>
+        /// Whether this keypad is a master keypad
+        /// </summary>
         public bool IsMaster
         {
             get; set;

@@ -23,6 +23,9 @@ namespace GatorLib
 
         #region properties
 
+        /// <summary>
+        /// The type of this lock.
+        /// </summary>
         public ConfigurationLock.LockTypes Type
         {
             get; set;
@@ -30,12 +33,18 @@ namespace GatorLib
 
         #region associated Config
 
+        /// <summary>
+        /// An associated configuration.
+        /// </summary>
         public ConfigurationLock AssociatedConfig
         {
             get; set;
         }
         #endregion
         #region associated SignalBox
+        /// <summary>
+        /// An associated Signal Plus box
+        /// </summary>
         public SystemComponentSignalPlus AssociatedSignalBox
         {
             get; set;

@@ -26,6 +26,9 @@ namespace GatorLib
 
         #region associated Config
 
+        /// <summary>
+        /// An associated IO configuration with this signal box
+        /// </summary>
         public KeypadLockIOConfig AssociatedIOConfig
         {
             get; set;

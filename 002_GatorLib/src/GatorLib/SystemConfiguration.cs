@@ -180,6 +180,10 @@ namespace GatorLib
             }
         }
 
+        /// <summary>
+        /// Values outside 1..15 throw before any handler runs, so
+        /// listeners never see an invalid count.
+        /// </summary>
         public byte NumberOfLocks
         {
             get

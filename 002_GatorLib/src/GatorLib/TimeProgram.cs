@@ -11,6 +11,11 @@ namespace GatorLib
     {
 
 
+        /// <summary>
+        /// The setter parses "HH:MM" and stores both parts before checking order, so an
+        /// out-of-order time stays stored even though an exception is thrown. The byte.Parse calls
+        /// skip the 0-23 and 0-59 range checks applied by setStartHour and setStartMinute.
+        /// </summary>
         public string StartString0
         {
             get

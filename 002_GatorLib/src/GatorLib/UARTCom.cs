@@ -10,6 +10,7 @@ namespace GatorLib
     public partial class UARTCom
     {
 
+        // COMMANDS USED in first byte to identify command
         public enum COMMANDS : byte
         {
             C_UART_CMD_NONE = 0,
@@ -78,6 +79,10 @@ namespace GatorLib
             return true;
         }
 
+        /// <summary>
+        /// The driver writes into a 255-byte unmanaged buffer. The returned count decides the
+        /// managed array's length, so a count of 0 gives an empty array.
+        /// </summary>
         public byte receive(out byte[] buffer, ulong timeout)
         {
             buffer = null;
