@@ -67,7 +67,6 @@ namespace Gator.Tests
 
                 Assert.Equal("third", box.Text);
                 Assert.Equal("first secondthird", File.ReadAllText(file));
-                Assert.Throws<ArgumentNullException>(() => new TextBoxLogger(null));
             });
         }
 

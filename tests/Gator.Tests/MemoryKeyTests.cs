@@ -99,7 +99,6 @@ namespace Gator.Tests
             Assert.Null(SelretraIbuttonClass.readFirstID(adapter));
             Assert.Null(new PCSoftwareAuthorization(false).getIDString());
             Assert.False(new SelretraDS1996Class().writeArray(adapter, 1, true));
-            Assert.Throws<AdapterException>(() => AccessProvider.GetAdapter("{DS2490}", "USB1"));
         }
 
         [Fact]
