@@ -28,7 +28,7 @@ namespace GatorLock
     class Lock
     {
         public const byte FAILURE = 13, SUCCESS = 43;
-        public const byte INVALID_PIN = 0x01, WRONG_CODE = 0x02, WRONG_INPUT = 0x11;
+        public const byte INVALID_PIN = 0x01, WRONG_CODE = 0x02;
 
         public readonly byte Address;
         public readonly Dictionary<int, User> Users = new Dictionary<int, User>();
