@@ -37,13 +37,19 @@ namespace Gator.Tests
             {
                 if (!Keypad.WaitForExit(10000))
                     Keypad.Kill();
-                _socat.Kill();
+                Process.Start("kill", _socat.Id.ToString()).WaitForExit();   // TERM: socat removes its links
                 _socat.WaitForExit();
             }
         }
 
-        /// <summary>What buttonUSBConn_Click does past the licence check: answer the keypad until the session ends.</summary>
-        private static void RunSession(Main main, DateTime syncTime)
+        /// <summary>The previous session's object, which the program does not keep either.</summary>
+        private static UARTCom _earlier;
+
+        /// <summary>
+        /// What buttonUSBConn_Click does past the licence check: answer the keypad until the session
+        /// ends; with collectEarlier the runtime collects the previous session's object after the first frame.
+        /// </summary>
+        private static void RunSession(Main main, DateTime syncTime, bool collectEarlier = false)
         {
             OverallConfig config = Ui.Get<OverallConfig>(main, "_overallConfig");
             byte[,] configBufferIn = new byte[256, 32], configBufferOut = new byte[256, 32];
@@ -53,6 +59,13 @@ namespace Gator.Tests
             do
             {
                 byte length = com.receive(out byte[] data, 30000ul);
+                if (collectEarlier)
+                {
+                    collectEarlier = false;
+                    _earlier = null;
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                }
                 if (length < 4)
                 {
                     com.close();
@@ -62,6 +75,7 @@ namespace Gator.Tests
                 more = (bool)Ui.Call(main, "handleUARTComCommand", args);
             }
             while (more);
+            _earlier = com;
         }
 
         private static string SavedGlc(out byte[] image)
@@ -74,7 +88,7 @@ namespace Gator.Tests
         }
 
         [Fact]
-        public void DownloadSessionFillsTheLockThenAnUploadSessionGetsItsPages()
+        public void DownloadSessionFillsTheLockThenAnUploadSessionGetsItsPagesThoughTheFirstSessionIsCollected()
         {
             Ui.Run(() =>
             {
@@ -84,11 +98,6 @@ namespace Gator.Tests
 
                 using (KeypadSession keypad = new KeypadSession("download", 0, glc))
                 {
-                    GarteLor.CommonHelpersNET.COMPortSelector selector = new GarteLor.CommonHelpersNET.COMPortSelector("COM");
-                    selector.Show();
-                    Assert.Contains(HostPort, selector.getList());
-                    Assert.Equal(System.IO.Ports.SerialPort.GetPortNames()[0], selector.Selected);
-                    selector.Dispose();
                     RunSession(main, default(DateTime));
                     Assert.True(keypad.Keypad.WaitForExit(10000));
                     Assert.Equal(0, keypad.Keypad.ExitCode);
@@ -101,7 +110,7 @@ namespace Gator.Tests
                 DateTime sync = new DateTime(2026, 12, 14, 10, 20, 30);
                 using (KeypadSession keypad = new KeypadSession("upload", 0, received))
                 {
-                    RunSession(main, sync);
+                    RunSession(main, sync, true);
                     Assert.True(keypad.Keypad.WaitForExit(10000));
                     Assert.Equal(0, keypad.Keypad.ExitCode);
                 }

@@ -5,7 +5,7 @@ namespace GatorLib
 {
     /// <summary>
     /// A wrapper around the native bus driver. The constructor opens the port with the PC bus
-    /// address, and the finalizer closes it again.
+    /// address, and the finalizer closes it again unless close() has.
     /// </summary>
     public partial class UARTCom
     {

@@ -53,13 +53,16 @@ namespace GatorLib
             lastCommand = COMMANDS.C_UART_CMD_NONE;
         }
 
+        private bool closed;
+
         /// <summary>
-        /// The finalizer closes the driver's connection when the object is collected, so a new
-        /// instance created before that may have its connection closed later.
+        /// The finalizer closes the driver's connection only if this object has not closed it
+        /// already, so that it cannot close the connection of a later instance.
         /// </summary>
         ~UARTCom()
         {
-            close();
+            if (!closed)
+                close();
             lastCommand = COMMANDS.C_UART_CMD_NONE;
         }
 
@@ -105,6 +108,7 @@ namespace GatorLib
         public void close()
         {
             hardware_cawibus_close();
+            closed = true;
         }
     }
 }
