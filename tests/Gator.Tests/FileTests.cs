@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using GatorIButton;
 using GatorLib;
 using Select;
 using Xunit;
@@ -10,9 +11,9 @@ namespace Gator.Tests
     public class FileTests
     {
         /// <summary>A configuration of two locks edited in the program, lock A00 selected.</summary>
-        internal static Main StartWithEditedConfiguration()
+        internal static Main StartWithEditedConfiguration(PCSoftwareAuthorization.SOFTWARE_LEVELS level = PCSoftwareAuthorization.SOFTWARE_LEVELS.None)
         {
-            Main main = Ui.Start();
+            Main main = Ui.Start(level);
             OverallConfig config = Ui.Get<OverallConfig>(main, "_overallConfig");
             SystemConfiguration system = config.KeypadConfig.getSystemConfiguration();
             system.NumberOfLocks = 2;

@@ -1,4 +1,5 @@
 using System;
+using GatorIButton;
 using Select;
 using System.Collections.Generic;
 using System.IO;
@@ -82,11 +83,14 @@ namespace Gator.Tests
 
         /// <summary>
         /// Builds the main window as the program starts it, constructor then Load, and forgets the
-        /// messages of the start.
+        /// messages of the start. A level other than None is set at the end of Load, as a start
+        /// with a licensed key sets it.
         /// </summary>
-        public static Main Start()
+        public static Main Start(PCSoftwareAuthorization.SOFTWARE_LEVELS level = PCSoftwareAuthorization.SOFTWARE_LEVELS.None)
         {
             Main main = new Main();
+            if (level != PCSoftwareAuthorization.SOFTWARE_LEVELS.None)
+                main.Load += (sender, e) => main.setLevelSpecifics(level);
             (started = started ?? new List<Main>()).Add(main);
             main.Show();
             Application.DoEvents();

@@ -24,41 +24,44 @@ namespace Gator.Tests
             return control;
         }
 
-        /// <summary>
-        /// An edited configuration with the views shown as at the UNIVERSAL level and the tab of
-        /// the given control open while the views are bound, as after a user's click on a lock.
-        /// </summary>
-        private static Main StartEditing(string openTab, out OverallConfig config)
+        /// <summary>The user edits a control and leaves it for the next one.</summary>
+        private static void EditAndLeave(Control control, Action edit)
         {
-            Main main = FileTests.StartWithEditedConfiguration();
-            Ui.Call(main, "setLevelSpecifics", PCSoftwareAuthorization.SOFTWARE_LEVELS.UNIVERSAL);
-            Find<Control>(main, openTab);
-            Ui.Call(main, "updateBindingsFromConfig");
+            control.Focus();
+            edit();
+            control.Parent.Controls.Cast<Control>().First(c => c != control && c.CanFocus).Focus();
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The edited configuration at the UNIVERSAL level, set in Load as a licensed start sets
+        /// it, changed further by <paramref name="edit"/>, and then a lock clicked in the overview.
+        /// </summary>
+        private static Main StartEditing(string lockLabel, out OverallConfig config, Action<OverallConfig> edit = null)
+        {
+            Main main = FileTests.StartWithEditedConfiguration(PCSoftwareAuthorization.SOFTWARE_LEVELS.UNIVERSAL);
             config = Ui.Get<OverallConfig>(main, "_overallConfig");
+            edit?.Invoke(config);
+            Ui.Call(main, "SystemOverviewLabel_Click", Find<Label>(main, lockLabel), EventArgs.Empty);
             return main;
         }
 
         [Fact]
-        public void UsersViewShowsAndWritesBackTheSelectedLocksUsers()
+        public void UsersViewShowsTheClickedLocksUsersAndKeepsATypedCode()
         {
             Ui.Run(() =>
             {
-                Main main = StartEditing("tableLayoutPanelUsers", out OverallConfig config);
-                TextBox code = Find<TextBox>(main, "tableLayoutPanelUsers_TextBoxCode03");
-                Assert.Equal("24681000", code.Text);
+                Main main = StartEditing("labelSystemOverviewDescriptionLockA01", out OverallConfig config, edited =>
+                {
+                    edited.LockConfig[1].getUser(6).UCDString = "975310";
+                    edited.LockConfig[1].getUser(6).UserActive = true;
+                });
+                TextBox code = Find<TextBox>(main, "tableLayoutPanelUsers_TextBoxCode06");
+                Assert.Equal("97531000", code.Text);
 
-                code.Text = "13570000";
-                code.DataBindings[0].WriteValue();
-                Find<CheckBox>(main, "tableLayoutPanelUsers_CheckBoxSetupCode07").Checked = true;
+                EditAndLeave(code, () => code.Text = "1357");
 
-                byte[] image = FileTests.LockImage(main, 0);
-                Main reopened = Ui.Start();
-                Ui.Call(reopened, "putLockConfig", image, (byte)0);
-                OverallConfig reloaded = Ui.Get<OverallConfig>(reopened, "_overallConfig");
-                Assert.Equal("13570000", reloaded.LockConfig[0].getUser(3).UCDString);
-                Assert.True(reloaded.LockConfig[0].getUser(7).UserActive);
-                reopened.Close();
+                Assert.Equal("13570000", config.LockConfig[1].getUser(6).UCDString);
                 main.Close();
             });
         }
@@ -68,13 +71,11 @@ namespace Gator.Tests
         {
             Ui.Run(() =>
             {
-                Main main = StartEditing("tableLayoutPanelProfileProperties", out OverallConfig config);
+                Main main = StartEditing("labelSystemOverviewDescriptionLockA00", out OverallConfig config);
                 TextBox name = Find<TextBox>(main, "tableLayoutPanelProfilePropertiesTextBoxProfileName02");
                 Assert.Equal("Cashier", name.Text);
 
-                name.Text = "Manager";
-                name.DataBindings[0].WriteValue();
-                Ui.Call(main, "TextBoxProfileName_Validated", name, EventArgs.Empty);
+                EditAndLeave(name, () => name.Text = "Manager");
 
                 Assert.Equal("Manager", config.LockConfig[0].Profiles[2].ProfileName);
                 Assert.Contains(Find<ComboBox>(main, "tableLayoutPanelUsers_ComboBoxPID03").Items.Cast<string>(), item => item.Contains("Manager"));
@@ -87,17 +88,19 @@ namespace Gator.Tests
         {
             Ui.Run(() =>
             {
-                Main main = StartEditing("tableLayoutPanelUsers", out OverallConfig config);
+                Main main = StartEditing("labelSystemOverviewDescriptionLockA00", out OverallConfig config, edited =>
+                {
+                    edited.LockConfig[0].getUser(7).UCDString = User.KEEP_UCD_STRING;
+                    edited.LockConfig[0].getUser(8).UserActive = true;
+                    edited.LockConfig[0].getUser(8).IsSetupCode = true;
+                });
                 User setup = config.LockConfig[0].getUser(7);
                 User active = config.LockConfig[0].getUser(8);
-                setup.UCDString = User.KEEP_UCD_STRING;
-                active.UserActive = true;
-                active.IsSetupCode = true;
-                Ui.Call(main, "updateBindingsFromConfig");
-                Application.DoEvents();
 
-                Find<CheckBox>(main, "tableLayoutPanelUsers_CheckBoxSetupCode07").Checked = true;
-                Find<CheckBox>(main, "tableLayoutPanelUsers_CheckBoxUserActive08").Checked = false;
+                CheckBox setupCode = Find<CheckBox>(main, "tableLayoutPanelUsers_CheckBoxSetupCode07");
+                EditAndLeave(setupCode, () => setupCode.Checked = true);
+                CheckBox userActive = Find<CheckBox>(main, "tableLayoutPanelUsers_CheckBoxUserActive08");
+                EditAndLeave(userActive, () => userActive.Checked = false);
 
                 Assert.True(setup.UserActive);
                 Assert.Equal("07070707", setup.UCDString);
@@ -112,17 +115,22 @@ namespace Gator.Tests
         {
             Ui.Run(() =>
             {
-                Main main = StartEditing("tableLayoutPanelTimeDelays", out OverallConfig config);
+                Main main = StartEditing("labelSystemOverviewDescriptionLockA00", out OverallConfig config);
 
-                Find<NumericUpDown>(main, "numericUpDownAlarmModifier").Value = 7;
+                NumericUpDown alarm = Find<NumericUpDown>(main, "numericUpDownAlarmModifier");
+                EditAndLeave(alarm, () => alarm.Value = 7);
                 NumericUpDown delay = Find<NumericUpDown>(main, Find<TableLayoutPanel>(main, "tableLayoutPanelTimeDelays") + "TD2");
-                delay.Value = 42;
-                Find<CheckBox>(main, "checkBoxKeypadSettingDayNightLocking").Checked = true;
-                Find<CheckBox>(main, "checkBoxKeypadSettingDayNightLocking").DataBindings[0].WriteValue();
+                EditAndLeave(delay, () => delay.Value = 42);
+                CheckBox dayNight = Find<CheckBox>(main, "checkBoxKeypadSettingDayNightLocking");
+                EditAndLeave(dayNight, () => dayNight.Checked = true);
+                CheckBox annual = Find<CheckBox>(main, "tableLayoutPanelDaysOffAnnual05");
+                bool wasAnnual = config.KeypadConfig.getDayOff(5).IsAnnual;
+                EditAndLeave(annual, () => annual.Checked = !wasAnnual);
 
                 Assert.Equal(7, config.LockConfig[0].SilentAlarmModifier);
                 Assert.Equal(42, config.KeypadConfig.getTimeDelay(2).Delay);
                 Assert.True(config.KeypadConfig.getSystemConfiguration().DayNightLockingActive);
+                Assert.NotEqual(wasAnnual, config.KeypadConfig.getDayOff(5).IsAnnual);
                 main.Close();
             });
         }
@@ -132,10 +140,7 @@ namespace Gator.Tests
         {
             Ui.Run(() =>
             {
-                Main main = StartEditing("textBoxConfigName", out OverallConfig config);
-                config.LockConfig[1].ConfigName = "BACK SAFE   ";
-
-                Ui.Call(main, "SystemOverviewLabel_Click", Find<Label>(main, "labelSystemOverviewDescriptionLockA01"), EventArgs.Empty);
+                Main main = StartEditing("labelSystemOverviewDescriptionLockA01", out OverallConfig config, edited => edited.LockConfig[1].ConfigName = "BACK SAFE   ");
 
                 Assert.Equal(1, Ui.Get<SystemTopology>(main, "_systemTopology").SelectedLock);
                 Assert.Equal("BACK SAFE   ", Find<TextBox>(main, "textBoxConfigName").Text);
@@ -148,7 +153,7 @@ namespace Gator.Tests
         {
             Ui.Run(() =>
             {
-                Main main = StartEditing("textBoxConfigName", out OverallConfig config);
+                Main main = StartEditing("labelSystemOverviewDescriptionLockA00", out OverallConfig config);
                 SystemConfiguration system = config.KeypadConfig.getSystemConfiguration();
                 system.NumberOfLocks = 5;
                 Ui.Get<SystemTopology>(main, "_systemTopology").SelectedLock = 3;
@@ -165,9 +170,8 @@ namespace Gator.Tests
         {
             Ui.Run(() =>
             {
-                Main main = StartEditing("textBoxConfigName", out OverallConfig config);
-                Ui.Call(main, "updateBindingsFromConfig");
-                Ui.Call(main, "updateBindingsFromConfig");
+                Main main = StartEditing("labelSystemOverviewDescriptionLockA00", out OverallConfig config);
+                Ui.Call(main, "SystemOverviewLabel_Click", Find<Label>(main, "labelSystemOverviewDescriptionLockA01"), EventArgs.Empty);
                 lock (Ui.Messages) Ui.Messages.Clear();
 
                 byte[] broken = new byte[8192];

@@ -283,7 +283,15 @@ namespace Select
 		        if (gb == parent) continue;
 		        if (gb.Controls.Count > 0)
 		            buildAllControls(gb);
-		        // Children are created before their parent.
+		        // Children are created before their parent. CreateControl skips a control on a
+		        // hidden tab, and a binding works only if its control's handle exists when the
+		        // binding is checked: so the handle is made first, and then the form's binding
+		        // context checks the bindings that fillViews added before the control had a parent.
+		        if (gb.DataBindings.Count > 0 && !gb.IsHandleCreated)
+		        {
+		            IntPtr handle = gb.Handle;
+		            gb.BindingContext = BindingContext;
+		        }
 		        gb.CreateControl();
 		    }
 		}
