@@ -4,8 +4,12 @@
 //   mono GatorLock.exe PORT [GATEWAY_ADDRESS] [STANDALONE_UID_HEX]
 // Locks 3 to 15 sit behind the gateway (default address 2); one standalone lock answers to its uid
 // (default 00A1B2C3) from address 175. Each lock keeps users, active profiles, an audit trail of
-// what it was asked to do, 44 configuration pages of 32 bytes, its clock and its state.
-// An unknown command is answered 13, 0xF9 and a wrong protocol version 13, 0xFB.
+// what it was asked to do, 44 configuration pages of 32 bytes (the configuration hash is computed
+// from them), its clock, its state, its time delay and its access-lock, I/O, auto-close and
+// boltwork settings. Each request must carry the auth bytes of the last session that the gateway
+// (or the standalone lock) handed out.
+// An unknown command is answered 13, 0xF9, a wrong protocol version 13, 0xFB and wrong auth bytes
+// 13, 0x0A; a command whose answer starts with the lock address fails as address, 13, code.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,6 +33,8 @@ namespace GatorLock
     {
         public const byte FAILURE = 13, SUCCESS = 43;
         public const byte INVALID_PIN = 0x01, WRONG_CODE = 0x02;
+        /// <summary>The commands whose answers start with the lock address, and so their failures too.</summary>
+        public static readonly int[] AddressedCommands = { 2, 3, 4, 5, 216, 217, 218, 219, 220, 222, 223 };
 
         public readonly byte Address;
         public readonly Dictionary<int, User> Users = new Dictionary<int, User>();
@@ -38,7 +44,9 @@ namespace GatorLock
         public TimeSpan ClockOffset;
         public byte State = 2;
         public readonly string Version = "GT3000V01.02";
-        public readonly byte[] ConfigHash = { 0xC0, 0xFF, 0xEE, 0x01 };
+        public int Delay, OpeningWindow, AccessLockDays;
+        public DateTime? DelayStarted;
+        public bool IO, AutoClose, Boltwork;
         public readonly string ConfigText = "STAND-IN    ";
         public readonly byte[] ProgramHash = { 0x12, 0x34 };
 
@@ -80,7 +88,11 @@ namespace GatorLock
             return data;
         }
 
-        static string Code(byte[] request, int lengthAt) => Encoding.ASCII.GetString(request, lengthAt + 1, 8).Substring(0, Math.Min(8, (int)request[lengthAt]));
+        /// <summary>The 8 code bytes as sent: a 6-digit code comes padded with its last two digits.</summary>
+        static string Code(byte[] request, int at) => Encoding.ASCII.GetString(request, at, 8);
+
+        public static byte[] Failure(byte[] request, byte code) =>
+            AddressedCommands.Contains(request[13]) ? new[] { request[0], FAILURE, code } : new[] { FAILURE, code };
 
         /// <summary>The reply to one request of a lock-driven flow or a single command; null for none.</summary>
         public byte[] Handle(byte[] request, Connection connection)
@@ -94,6 +106,7 @@ namespace GatorLock
                 case 2:
                     return new[] { Address, (byte)6 }.Concat(AuditPage(request[14])).ToArray();
                 case 3:
+                    DelayStarted = Now;
                     Record(0x52, 0);
                     return new[] { Address, (byte)44, request[14] };
                 case 4:
@@ -104,17 +117,38 @@ namespace GatorLock
                 case 5:
                     return new[] { Address, (byte)8, request[14] }.Concat(Page(request[14])).ToArray();
                 case 192:
+                    Delay = FromBcd(request[14]);
+                    OpeningWindow = FromBcd(request[15]);
+                    Record(0x15, 0);
+                    return done;
                 case 194:
+                    AccessLockDays = FromBcd(request[14]);
+                    Record(0x04, 0);
+                    return done;
                 case 196:
+                    IO = request[14] == 1;
+                    Record((byte)(IO ? 0x1E : 0x1F), 0);
+                    return done;
                 case 204:
+                    AutoClose = request[14] == 1;
+                    Record((byte)(AutoClose ? 0x20 : 0x21), 0);
+                    return done;
                 case 205:
+                    Boltwork = request[14] == 1;
+                    Record((byte)(Boltwork ? 0x22 : 0x23), 0);
                     return done;
                 case 193:
                     return new byte[] { 138, 15 }.Concat(Encoding.ASCII.GetBytes(Version)).Concat(new byte[] { 3, 0, 0 }).ToArray();
                 case 195:
-                    return new byte[] { 140, 3, Bcd(0), Bcd(4), Bcd(30) };
+                    TimeSpan left = (DelayStarted ?? DateTime.MinValue).AddMinutes(Delay) - Now;
+                    if (left <= TimeSpan.Zero)
+                        return new byte[] { 140, 0 };
+                    return new byte[] { 140, 3, Bcd(left.Hours), Bcd(left.Minutes), Bcd(left.Seconds) };
                 case 200:
-                    return new byte[] { 155, 16 }.Concat(ConfigHash).Concat(Encoding.UTF8.GetBytes(ConfigText)).ToArray();
+                    byte[] hash;
+                    using (MD5 md5 = MD5.Create())
+                        hash = md5.ComputeHash(Pages.Cast<byte>().ToArray());
+                    return new byte[] { 155, 16 }.Concat(hash.Take(4)).Concat(Encoding.UTF8.GetBytes(ConfigText)).ToArray();
                 case 202:
                     State = (byte)(State == 5 ? 3 : 5);
                     Record((byte)(State == 5 ? 0xC9 : 0xC8), 0);
@@ -122,16 +156,16 @@ namespace GatorLock
                 case 203:
                     if (!Users.ContainsKey(pin))
                         return new[] { FAILURE, INVALID_PIN };
-                    if (Users[pin].Code != Code(request, 15))
+                    if (Users[pin].Code != Code(request, 16))
                         return new[] { FAILURE, WRONG_CODE };
-                    Users[pin].Code = Encoding.ASCII.GetString(request, 24, 8).Substring(0, request[15]);
+                    Users[pin].Code = Code(request, 24);
                     Record(0x01, pin);
                     return success;
                 case 208:
                 case 213:
                     if (Users.ContainsKey(pin))
                         return new[] { FAILURE, INVALID_PIN };
-                    Users[pin] = new User { Code = Code(request, 15), Profile = (byte)FromBcd(request[24]), Active = command == 213 };
+                    Users[pin] = new User { Code = Code(request, 16), Profile = (byte)FromBcd(request[24]), Active = command == 213 };
                     Record(0x00, pin);
                     return success;
                 case 209:
@@ -196,6 +230,8 @@ namespace GatorLock
         static readonly byte[] ProtocolVersion = { 0, 0, 0, 1 };
         static readonly object Gate = new object();
         static readonly Dictionary<byte, Lock> Behind = new Dictionary<byte, Lock>();
+        /// <summary>The auth bytes of the last session handed out, by the gateway (false) and the standalone lock (true).</summary>
+        static readonly Dictionary<bool, byte[]> SessionAuth = new Dictionary<bool, byte[]>();
         static Lock Standalone;
         static byte GatewayAddress;
         static uint StandaloneUid;
@@ -266,25 +302,28 @@ namespace GatorLock
             Array.Copy(packet.payload, offset, request, 0, packet.length - offset);
 
             byte[] reply;
-            if (!request.Skip(1).Take(4).SequenceEqual(ProtocolVersion))
-                reply = new byte[] { Lock.FAILURE, 0xFB };
-            else if (request[13] == SESSION_ID)
+            lock (Gate)
             {
-                byte[] session = new byte[26];
-                session[0] = SESSION_ID;
-                session[1] = 24;
-                using (RandomNumberGenerator random = RandomNumberGenerator.Create())
-                    random.GetBytes(session, 2, 24);
-                reply = session;
-            }
-            else
-            {
-                Lock target = standalone ? Standalone : (Behind.TryGetValue(request[0], out Lock behind) ? behind : null);
-                if (target == null)
-                    reply = new byte[] { Lock.FAILURE, 0x13 };
+                Lock target = standalone ? (request[0] == Standalone.Address ? Standalone : null) : (Behind.TryGetValue(request[0], out Lock behind) ? behind : null);
+                if (!request.Skip(1).Take(4).SequenceEqual(ProtocolVersion))
+                    reply = Lock.Failure(request, 0xFB);
+                else if (request[13] == SESSION_ID)
+                {
+                    // key[16], auth[8]
+                    byte[] session = new byte[26];
+                    session[0] = SESSION_ID;
+                    session[1] = 24;
+                    using (RandomNumberGenerator random = RandomNumberGenerator.Create())
+                        random.GetBytes(session, 2, 24);
+                    SessionAuth[standalone] = session.Skip(18).ToArray();
+                    reply = session;
+                }
+                else if (!SessionAuth.TryGetValue(standalone, out byte[] auth) || !request.Skip(5).Take(8).SequenceEqual(auth))
+                    reply = Lock.Failure(request, 0x0A);
+                else if (target == null)
+                    reply = Lock.Failure(request, 0x13);
                 else
-                    lock (Gate)
-                        reply = target.Handle(request, connection);
+                    reply = target.Handle(request, connection);
             }
 
             byte[] payload = standalone ? new byte[29].Concat(reply).ToArray() : reply;

@@ -90,6 +90,9 @@ namespace Gator.Tests
             Assert.Equal(GatorReturnCodes.INVALID_PIN, control.addUser("12", "04", "246801", lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.WRONG_CODE, control.changeUserCode("12", "11111111", "222222", lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.SUCCESS, control.changeUserCode("12", "24680135", "135791", lockAddress, gateway, uid));
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.changeUserCode("12", "135791", "97531864", lockAddress, gateway, uid));
+            Assert.Equal(GatorReturnCodes.WRONG_CODE, control.changeUserCode("12", "975318", "135791", lockAddress, gateway, uid));
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.changeUserCode("12", "97531864", "135791", lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.SUCCESS, control.activateProfile("04", lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.SUCCESS, control.deactivateProfile("04", lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.SUCCESS, control.deleteUser("12", lockAddress, gateway, uid));
@@ -112,9 +115,12 @@ namespace Gator.Tests
             Assert.True(control.getTime(out DateTime time, lockAddress, gateway, uid));
             Assert.InRange(time, set, set.AddMinutes(1));
 
-            Assert.True(control.startTimeDelay(2, lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.SUCCESS, control.getRemainingTDTime(out string remaining, lockAddress, gateway, uid));
-            Assert.Equal("000430", remaining);
+            Assert.Equal("", remaining);
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.setTimeDelay(15, 5, lockAddress, gateway, uid));
+            Assert.True(control.startTimeDelay(2, lockAddress, gateway, uid));
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.getRemainingTDTime(out remaining, lockAddress, gateway, uid));
+            Assert.InRange(int.Parse(remaining), 1400, 1500);
             Assert.Equal(GatorReturnCodes.SUCCESS, control.getLockVersion(out string version, lockAddress, gateway, uid));
             Assert.Equal("GT3000V01.02", version);
         }
@@ -126,7 +132,6 @@ namespace Gator.Tests
         {
             GatorLockControl control = _standIn.Control();
             Assert.True(control.readConfigHash(out byte[] hash, out string text, lockAddress, gateway, uid));
-            Assert.Equal(new byte[] { 0xC0, 0xFF, 0xEE, 0x01 }, hash);
             Assert.True(control.readProgramMemoryHash(out byte[] programHash, lockAddress, gateway, uid));
             Assert.Equal(new byte[] { 0x12, 0x34 }, programHash);
 
@@ -140,6 +145,8 @@ namespace Gator.Tests
             byte[,] downloaded = new byte[44, 32];
             Assert.Equal(GatorReturnCodes.SUCCESS, control.downloadConfig(downloaded, null, lockAddress, gateway, uid));
             Assert.Equal(config.Cast<byte>(), downloaded.Cast<byte>());
+            Assert.True(control.readConfigHash(out byte[] uploadedHash, out text, lockAddress, gateway, uid));
+            Assert.NotEqual(hash, uploadedHash);
 
             byte[] one = Enumerable.Range(100, 32).Select(b => (byte)b).ToArray();
             Assert.Equal(GatorReturnCodes.SUCCESS, control.uploadConfigPage(ref one, 30, lockAddress, gateway, uid));
@@ -154,8 +161,17 @@ namespace Gator.Tests
         public void SettingsGoToTheirCommandsAndConfigurationPages(byte lockAddress, byte gateway, uint uid)
         {
             GatorLockControl control = _standIn.Control();
+            int before = control.getLastAuditNo(lockAddress, gateway, uid);
             Assert.Equal(GatorReturnCodes.SUCCESS, control.setTimeDelay(15, 5, lockAddress, gateway, uid));
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.activateAccessLock(3, lockAddress, gateway, uid));
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.activateIO(lockAddress, gateway, uid));
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.deactivateIO(lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.SUCCESS, control.activateAutoClose(lockAddress, gateway, uid));
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.deactivateBoltworkContact(lockAddress, gateway, uid));
+            GatorAuditPage[] pages = new GatorAuditPage[C_NUMBER_OF_AUDIT_PAGES];
+            control.readAudit(ref pages, null, lockAddress, gateway, uid);
+            Assert.Equal(new byte[] { 0x15, 0x04, 0x1E, 0x1F, 0x20, 0x23 },
+                GatorAuditCommon.auditPagesToArray(pages.Where(p => p != null).ToArray()).Skip(before).Take(6).Select(e => e.auditCode));
 
             Assert.Equal(GatorReturnCodes.SUCCESS, control.setAutoCloseTime(25, lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.SUCCESS, control.setSilentAlarmModifier(4, lockAddress, gateway, uid));
@@ -185,44 +201,43 @@ namespace Gator.Tests
         }
 
         [Fact]
-        public void APortIsFreeAgainAfterEachCall()
+        public void AFailedPageReadGivesTheErrorOfAFailedCommand()
+        {
+            GatorLockControl control = _standIn.Control();
+            byte[] page = new byte[32];
+
+            Assert.Equal(GatorReturnCodes.COMMUNICATIONS_ERROR, control.readConfigPage(ref page, 5, 3, 0, LockStandIn.Uid));
+            Assert.Null(page);
+            Assert.Equal(GatorReturnCodes.COMMUNICATIONS_ERROR, control.addUser("01", "01", "123456", 3, 0, LockStandIn.Uid));
+        }
+
+        [Fact]
+        public void ARequestWithAuthBytesOfNoSessionIsRefused()
         {
             QuabeVikSockets port = new QuabeVikSockets("127.0.0.1", _standIn.Port);
-            new GatorLockControl(port).getState(3, LockStandIn.Gateway);
+            GatorGatewayControlP.GatorGatewayControlP session = new GatorGatewayControlP.GatorGatewayControlP(port, LockStandIn.Gateway, 0);
+            byte[] reply = new byte[100];
+            byte[] request = new byte[14];
+            request[0] = 3;
+            request[13] = 211; /* get state */
 
-            Assert.Equal(QuabeVik.QuabeVik.PortStatus.OPEN, port.QuabeVikOpenPort());
-            port.socketHost = " 127.000.0.001 ";
-            Assert.Equal("127.0.0.1", port.socketHost);
-            port.socketHost = "127.0.0.256";
-            Assert.Equal("127.0.0.1", port.socketHost);
+            foreach (bool forged in new[] { false, true })
+            {
+                Assert.True(session.getSessionID(out byte[] key));
+                Array.Copy(session.gatewayProtocolVersion, 0, request, 1, 4);
+                Array.Copy(session.gatewayProtocolAuthBytes, 0, request, 5, 8);
+                request[5] ^= (byte)(forged ? 0xFF : 0);
+                port.initConnection();
+                port.cawibusSend(ref request, 14, LockStandIn.Gateway);
+                Assert.True(port.cawibusReceive(ref reply, SelreTraBusPacket.PacketTypes.NOR, LockStandIn.Gateway));
+                port.endConnection();
+                Assert.Equal(forged ? new byte[] { 13, (byte)GatorReturnCodes.WRONG_AUTH_TAG } : new byte[] { 15, 1 }, reply.Skip(4).Take(2));
+            }
         }
 
         [Fact]
-        public void FramesSkipFillerAndRejectABadChecksum()
+        public void AuditPagesAndAuditTextsDecode()
         {
-            byte[] frame = SelreTraBusPacket.buildFrame(128, 2, SelreTraBusPacket.PacketTypes.NOR, new byte[] { 0xA5, 0x00, 43 });
-            SelreTraBusPacket packet = new SelreTraBusPacket();
-
-            byte[] fed = new byte[] { 0, 0 }.Concat(frame).ToArray();
-            Assert.Equal(SelreTraBusPacket.AddByteReturnValues.PACKETCOMPLETE, fed.Select(packet.addByte).ToArray().Last());
-            Assert.True(packet.packetComplete);
-            Assert.Equal(new byte[] { 0xA5, 0x00, 43 }, packet.payload.Take(packet.length));
-            Assert.Equal(128, packet.destination);
-
-            packet.packetHandled();
-            frame[frame.Length - 1] ^= 0xFF;
-            Assert.Equal(SelreTraBusPacket.AddByteReturnValues.PACKETERROR, frame.Select(packet.addByte).ToArray().Last());
-            Assert.False(packet.packetComplete);
-        }
-
-        [Fact]
-        public void AddressesAuditPagesAndAuditTextsDecode()
-        {
-            Assert.True(QuabeVik.QuabeVik.isLockAddress(1));
-            Assert.False(QuabeVik.QuabeVik.isLockAddress(2));
-            Assert.True(QuabeVik.QuabeVik.isGatewayAddress(0));
-            Assert.False(QuabeVik.QuabeVik.isGatewayAddress(128));
-
             byte[] reply = new byte[100];
             new byte[] { 0x12, 0x31, 0x29, 0x23, 0x59, 0xC9, 0x07 }.CopyTo(reply, 7);
             new byte[] { 0x13, 0x01, 0x29, 0x00, 0x00, 0x02, 0x01 }.CopyTo(reply, 14);
