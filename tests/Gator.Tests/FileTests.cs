@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using BranoFen;
 using GatorIButton;
 using GatorLib;
 using Select;
@@ -36,6 +37,20 @@ namespace Gator.Tests
 
         internal static byte[] LockImage(Main main, int lockIndex) => (byte[])Ui.Call(main, "getLockConfig", (byte)lockIndex);
 
+        /// <summary>
+        /// The pages of a lock image moved to the front as its header names them, the lock section
+        /// then the keypad section: the layout that parseConfigurationBuffer reads.
+        /// </summary>
+        internal static byte[] Compacted(byte[] image)
+        {
+            int lockCount = image[0] | image[1] << 8, lockStart = image[2] | image[3] << 8;
+            int keypadCount = image[4] | image[5] << 8, keypadStart = image[6] | image[7] << 8;
+            byte[] pages = (byte[])image.Clone();
+            Array.Copy(image, lockStart * 32, pages, 0, lockCount * 32);
+            Array.Copy(image, keypadStart * 32, pages, lockCount * 32, keypadCount * 32);
+            return pages;
+        }
+
         [Fact]
         public void SaveAsGscAndOpenAgainGivesTheSameConfiguration()
         {
@@ -62,6 +77,7 @@ namespace Gator.Tests
         }
     
 
+        /// <summary>What File ▸ Save and File ▸ Open run for a .glc file past their licence checks.</summary>
         [Fact]
         public void SaveAsGlcAndOpenAgainGivesTheSameConfiguration()
         {
@@ -69,18 +85,22 @@ namespace Gator.Tests
             Ui.Run(() =>
             {
                 Main saved = StartWithEditedConfiguration();
+                byte[,] buffer = new byte[256, 32];
+                Ui.Get<OverallConfig>(saved, "_overallConfig").createDKConfigBuffer(ref buffer, 0, default(DateTime), false);
+                using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
+                    for (int i = 0; i < buffer.GetLength(0); i++)
+                        writer.Write(SelretraDS1996Class.helperGetPageFromArray(buffer, i));
                 byte[] image = LockImage(saved, 0);
-                File.WriteAllBytes(file, image);
                 saved.Close();
 
                 Main opened = Ui.Start();
-                Ui.Call(opened, "putLockConfig", File.ReadAllBytes(file), (byte)0);
                 OverallConfig config = Ui.Get<OverallConfig>(opened, "_overallConfig");
+                Assert.True(config.parseConfigurationBuffer(Compacted(File.ReadAllBytes(file)), 0));
 
                 Assert.Equal(image, LockImage(opened, 0));
                 Assert.Equal(ConfigurationLock.LOCK_TYPES.GATOR_3000, config.LockConfig[0].LockType.LockType);
                 Assert.Equal(45, config.KeypadConfig.getTimeProgram(1).getEndMinute(2));
-                Assert.True(config.LockConfig[0].isFilled);
+                Assert.Equal("24681000", config.LockConfig[0].getUser(3).UCDString);
                 opened.Close();
             });
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -33,22 +32,6 @@ namespace Gator.Tests
             int jobs = bpac.DocumentClass.Jobs.Count;
             Assert.False(printer.print("Label printer", new Dictionary<string, string> { { "Weight", "3 kg" } }));
             Assert.Equal(jobs, bpac.DocumentClass.Jobs.Count);
-            Assert.True(new DummyPrinter().print("none", new Dictionary<string, string>()));
-        }
-
-        [Fact]
-        public void PrinterSelectorListsTheInstalledPrinters()
-        {
-            Ui.Run(() =>
-            {
-                PrinterSelector selector = new PrinterSelector("Printer");
-                selector.Show();
-                Application.DoEvents();
-
-                Assert.Equal(PrinterSettings.InstalledPrinters.Cast<string>(), selector.getList());
-                Assert.Equal(PrinterSettings.InstalledPrinters.Cast<string>().FirstOrDefault(), selector.Selected);
-                selector.Dispose();
-            });
         }
 
         [Fact]

@@ -201,19 +201,23 @@ namespace Gator.Tests
         }
 
         [Fact]
-        public void AFailedPageReadGivesTheErrorOfAFailedCommand()
+        public void APortIsFreeAgainAfterEachCall()
         {
-            GatorLockControl control = _standIn.Control();
-            byte[] page = new byte[32];
+            QuabeVikSockets port = new QuabeVikSockets("127.0.0.1", _standIn.Port);
+            new GatorLockControl(port).getState(3, LockStandIn.Gateway);
 
-            Assert.Equal(GatorReturnCodes.COMMUNICATIONS_ERROR, control.readConfigPage(ref page, 5, 3, 0, LockStandIn.Uid));
-            Assert.Null(page);
-            Assert.Equal(GatorReturnCodes.COMMUNICATIONS_ERROR, control.addUser("01", "01", "123456", 3, 0, LockStandIn.Uid));
+            Assert.Equal(QuabeVik.QuabeVik.PortStatus.OPEN, port.QuabeVikOpenPort());
         }
 
         [Fact]
-        public void ARequestWithAuthBytesOfNoSessionIsRefused()
+        public void AFailedPageReadGivesTheErrorOfAFailedCommandAndForgedAuthBytesAreRefused()
         {
+            GatorLockControl control = _standIn.Control();
+            byte[] page = new byte[32];
+            Assert.Equal(GatorReturnCodes.COMMUNICATIONS_ERROR, control.readConfigPage(ref page, 5, 3, 0, LockStandIn.Uid));
+            Assert.Null(page);
+            Assert.Equal(GatorReturnCodes.COMMUNICATIONS_ERROR, control.addUser("01", "01", "123456", 3, 0, LockStandIn.Uid));
+
             QuabeVikSockets port = new QuabeVikSockets("127.0.0.1", _standIn.Port);
             GatorGatewayControlP.GatorGatewayControlP session = new GatorGatewayControlP.GatorGatewayControlP(port, LockStandIn.Gateway, 0);
             byte[] reply = new byte[100];

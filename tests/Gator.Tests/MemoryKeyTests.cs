@@ -28,7 +28,7 @@ namespace Gator.Tests
         private static PortAdapter Adapter() => AccessProvider.GetAdapter("{DS9490}", "USB1");
 
         [Fact]
-        public void UploadedConfigurationComesBackFromTheKeyInALaterRun()
+        public void UploadWritesTheConfigurationPagesAndLeavesTheLicencePages()
         {
             byte[] blank = new byte[8192];
             for (int i = 252 * 32; i < 8192; i++)
@@ -41,31 +41,50 @@ namespace Gator.Tests
                 SelretraDS1996Class upload = new SelretraDS1996Class();
                 config.createDKConfigBuffer(ref upload.bArrMemory, 0, new DateTime(0), false);
                 Assert.True(upload.writeArray(Adapter(), 252, true));
-                byte[] image = FileTests.LockImage(uploader, 0);
 
                 SelretraDS1996Class download = new SelretraDS1996Class();
                 Assert.True(download.readArray(Adapter(), 256, true));
                 byte[] read = new byte[8192];
                 Ui.Call(uploader, "getArrayFromDKArray", read, download.bArrMemory);
 
-                Assert.Equal(image.Take(252 * 32), read.Take(252 * 32));
+                Assert.Equal(FileTests.LockImage(uploader, 0).Take(252 * 32), read.Take(252 * 32));
                 Assert.All(read.Skip(252 * 32), b => Assert.Equal(0x5A, b));
-                Assert.Equal(read, File.ReadAllBytes(file));
-
-                Main downloader = Ui.Start();
-                Ui.Call(downloader, "putLockConfig", read, (byte)0);
-                Assert.Equal(image, FileTests.LockImage(downloader, 0));
             }));
         }
 
+        /// <summary>
+        /// What buttonDownloadConfig_Click runs past its licence check, on a key that the keypad
+        /// wrote with lock A00's pages: its lock section, then its keypad section.
+        /// </summary>
         [Fact]
-        public void DownloadedConfigurationNamesItsSourceLock()
+        public void DownloadParsesTheKeypadsPagesIntoTheSelectedLock()
         {
-            byte[] downloaded = new byte[8192];
-            downloaded[55 * 32] = 2;
-            downloaded[55 * 32 + OverallConfig.SYSTEM_CONFIG_OFFSET_SOURCE_LOCK] = 16;
+            Ui.Run(() =>
+            {
+                Main source = FileTests.StartWithEditedConfiguration();
+                byte[] image = FileTests.LockImage(source, 0);
+                WithKey(FileTests.Compacted(image), file =>
+                {
+                    Main main = Ui.Start();
+                    OverallConfig config = Ui.Get<OverallConfig>(main, "_overallConfig");
+                    SystemTopology topology = Ui.Get<SystemTopology>(main, "_systemTopology");
+                    SelretraDS1996Class dkMemory = new SelretraDS1996Class();
+                    dkMemory.readArray(Ui.Get<PCSoftwareAuthorization>(main, "_authorizationButton").getAdapter(), 256, true);
+                    byte[] newConfigBytes = new byte[8192];
+                    Ui.Call(main, "getArrayFromDKArray", newConfigBytes, dkMemory.bArrMemory);
+                    Assert.True(Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemIButtonTargetLockRestriction").Checked);
+                    if (topology.Locks.Count == 0)
+                        topology.SelectedLock = OverallConfig.getDownloadedConfigurationSourceLock(newConfigBytes);
+                    Assert.Equal(topology.SelectedLock, OverallConfig.getDownloadedConfigurationSourceLock(newConfigBytes));
 
-            Assert.Equal(16, OverallConfig.getDownloadedConfigurationSourceLock(downloaded));
+                    Assert.True(config.parseConfigurationBuffer(newConfigBytes, (byte)topology.SelectedLock));
+
+                    Assert.Equal(image, FileTests.LockImage(main, 0));
+                    Assert.Equal("FRONT SAFE  ", config.LockConfig[0].ConfigName);
+                    Assert.Equal("24681000", config.LockConfig[0].getUser(3).UCDString);
+                    Assert.Equal(15, config.KeypadConfig.getTimeDelay(2).Delay);
+                });
+            });
         }
 
         [Fact]
