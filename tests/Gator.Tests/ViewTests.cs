@@ -120,19 +120,42 @@ namespace Gator.Tests
                 NumericUpDown alarm = Find<NumericUpDown>(main, "numericUpDownAlarmModifier");
                 EditAndLeave(alarm, () => alarm.Value = 7);
                 NumericUpDown delay = Find<NumericUpDown>(main, Find<TableLayoutPanel>(main, "tableLayoutPanelTimeDelays") + "TD2");
+                Assert.Equal(delay.PreferredHeight, delay.Height);
                 EditAndLeave(delay, () => delay.Value = 42);
                 CheckBox dayNight = Find<CheckBox>(main, "checkBoxKeypadSettingDayNightLocking");
                 EditAndLeave(dayNight, () => dayNight.Checked = true);
-                CheckBox annual = Find<CheckBox>(main, "tableLayoutPanelDaysOffAnnual05");
-                bool wasAnnual = config.KeypadConfig.getDayOff(5).IsAnnual;
-                EditAndLeave(annual, () => annual.Checked = !wasAnnual);
 
                 Assert.Equal(7, config.LockConfig[0].SilentAlarmModifier);
                 Assert.Equal(42, config.KeypadConfig.getTimeDelay(2).Delay);
                 Assert.True(config.KeypadConfig.getSystemConfiguration().DayNightLockingActive);
-                Assert.NotEqual(wasAnnual, config.KeypadConfig.getDayOff(5).IsAnnual);
                 main.Close();
             });
+        }
+
+        [Fact]
+        public void AnAnnualDayOffFromASavedFileShowsTickedAndUntickingReachesTheConfiguration()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            Ui.Run(() =>
+            {
+                Main saved = StartEditing("labelSystemOverviewDescriptionLockA00", out OverallConfig edited, before => before.KeypadConfig.setDayOff(5, 24, 12, true));
+                Ui.Call(saved, "saveXML", file);
+                saved.Close();
+
+                Main main = Ui.Start(PCSoftwareAuthorization.SOFTWARE_LEVELS.UNIVERSAL);
+                Ui.Call(main, "loadXML", file, false, false, byte.MaxValue);
+                Ui.Call(main, "fillSystemOverview");
+                OverallConfig config = Ui.Get<OverallConfig>(main, "_overallConfig");
+                Ui.Call(main, "SystemOverviewLabel_Click", Find<Label>(main, "labelSystemOverviewDescriptionLockA00"), EventArgs.Empty);
+                CheckBox annual = Find<CheckBox>(main, "tableLayoutPanelDaysOffAnnual05");
+                Assert.True(annual.Checked);
+
+                EditAndLeave(annual, () => annual.Checked = false);
+
+                Assert.False(config.KeypadConfig.getDayOff(5).IsAnnual);
+                main.Close();
+            });
+            System.IO.File.Delete(file);
         }
 
         [Fact]

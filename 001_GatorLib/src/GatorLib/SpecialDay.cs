@@ -196,6 +196,7 @@ namespace GatorLib
 
                 return;
             }
+            _isAnnual = _year == SPECIAL_DAY_INFINITE_YEAR;
             _month = month;
 
             _day = day;

@@ -1710,7 +1710,6 @@ namespace Select
             // 
             // numericUpDownDSTBaseYear
             // 
-            this.numericUpDownDSTBaseYear.AutoSize = true;
             this.numericUpDownDSTBaseYear.Location = new System.Drawing.Point(3, 121);
             this.numericUpDownDSTBaseYear.Maximum = new decimal(new int[] {
             2255,

@@ -409,7 +409,6 @@ namespace Select
             if(control.GetType() == typeof(NumericUpDown))
             {
                 ((NumericUpDown)control).TextAlign = HorizontalAlignment.Center;
-                ((NumericUpDown)control).AutoSize = true;
             }
 
             if(control.GetType() == typeof(CheckBox))
