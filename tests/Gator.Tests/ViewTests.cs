@@ -135,10 +135,11 @@ namespace Gator.Tests
         [Fact]
         public void AnAnnualDayOffFromASavedFileShowsTickedAndUntickingReachesTheConfiguration()
         {
-            string file = System.IO.Path.GetTempFileName();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gsc");
             Ui.Run(() =>
             {
-                Main saved = StartEditing("labelSystemOverviewDescriptionLockA00", out OverallConfig edited, before => before.KeypadConfig.setDayOff(5, 24, 12, true));
+                Main saved = FileTests.StartWithEditedConfiguration();
+                Ui.Get<OverallConfig>(saved, "_overallConfig").KeypadConfig.setDayOff(5, 24, 12, true);
                 Ui.Call(saved, "saveXML", file);
                 saved.Close();
 

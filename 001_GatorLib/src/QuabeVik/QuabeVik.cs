@@ -24,8 +24,6 @@ namespace QuabeVik
         protected int packetBufferCurrentPacket;
         protected byte[] cawibusRXBuffer = new byte[1024];
 
-        private byte[] _sessionKey = new byte[16];
-
         /// <summary>How long cawibusReceive waits for a reply, in milliseconds.</summary>
         public int receiveTimeout = 3000;
 
@@ -81,9 +79,9 @@ namespace QuabeVik
             return true;
         }
 
+        /// <summary>The frames are sent unencrypted, so the session key is not kept.</summary>
         public void setSessionKey(byte[] key)
         {
-            _sessionKey = (byte[])key.Clone();
         }
 
         /// <summary>

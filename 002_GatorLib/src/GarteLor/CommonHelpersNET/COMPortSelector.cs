@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO.Ports;
 
 namespace GarteLor.CommonHelpersNET
@@ -9,14 +8,6 @@ namespace GarteLor.CommonHelpersNET
     public class COMPortSelector : CommonSelector<string>
     {
         public COMPortSelector(string caption) : base(caption) { }
-
-        public override List<string> getList()
-        {
-            List<string> list = new List<string>();
-            foreach (string port in comboBox1.Items)
-                list.Add(port);
-            return list;
-        }
 
         protected override void load()
         {

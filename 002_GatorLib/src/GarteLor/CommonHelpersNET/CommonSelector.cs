@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace GarteLor.CommonHelpersNET
@@ -41,7 +42,11 @@ namespace GarteLor.CommonHelpersNET
         /// <summary>The item chosen in the combo box; default(T) when nothing is chosen.</summary>
         public T Selected => comboBox1.SelectedItem is T item ? item : default(T);
 
-        public abstract List<T> getList();
+        /// <summary>The items the user can choose from.</summary>
+        public virtual List<T> getList()
+        {
+            return comboBox1.Items.Cast<T>().ToList();
+        }
 
         protected abstract void load();
     }
