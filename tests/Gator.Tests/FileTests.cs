@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using BranoFen;
 using GatorIButton;
 using GatorLib;
@@ -103,6 +104,39 @@ namespace Gator.Tests
                 Assert.Equal("24681000", config.LockConfig[0].getUser(3).UCDString);
                 opened.Close();
             });
+        }
+
+        /// <summary>
+        /// The system page keeps one signal-box bit for each lock in two mask bytes and the flags
+        /// byte at offset 4, whatever the lock count; a redundant lock's twin sits 15 entries on.
+        /// </summary>
+        [Theory]
+        [InlineData(7)]
+        [InlineData(15)]
+        public void SignalBoxesFlagsAndRedundantLocksSurviveTheKeypadPages(byte locks)
+        {
+            OverallConfig source = new OverallConfig(null);
+            SystemConfiguration system = source.KeypadConfig.getSystemConfiguration();
+            system.NumberOfLocks = locks;
+            for (int i = 0; i < locks; i++)
+            {
+                system.AllLockTypes[i] = ConfigurationLock.LOCK_TYPES.GATOR_6000;
+                source.LockConfig[i].LockType.LockType = ConfigurationLock.LOCK_TYPES.GATOR_6000;
+            }
+            system.setSignalBoxAssigned((byte)(locks - 1), true);
+            system.GatewayPresent = true;
+            byte[,] buffer = new byte[256, 32];
+            source.createDKConfigBuffer(ref buffer, 0, default(DateTime), false);
+            byte[] pages = buffer.Cast<byte>().ToArray();
+            Assert.Equal(1, pages[(55 + 9) * 32 + 4]);
+
+            OverallConfig read = new OverallConfig(new ConfigurationKeypad(), Enumerable.Range(0, 30).Select(i => new ConfigurationLock((GarteLor.CommonHelpersSTD.Localization)null)).ToArray(), null);
+            Assert.True(read.parseConfigurationBuffer(Compacted(pages), 0));
+
+            SystemConfiguration parsed = read.KeypadConfig.getSystemConfiguration();
+            Assert.Equal(Enumerable.Range(0, locks).Select(i => i == locks - 1), Enumerable.Range(0, locks).Select(i => parsed.getSignalBoxAssigned((byte)i)));
+            Assert.True(parsed.GatewayPresent);
+            Assert.Equal(ConfigurationLock.LOCK_TYPES.GATOR_6000, read.LockConfig[15].LockType.LockType);
         }
 
         [Fact]

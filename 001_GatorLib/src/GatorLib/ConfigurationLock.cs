@@ -73,7 +73,7 @@ namespace GatorLib
             // "ABC" plus nine spaces.
             if (this._configName.Length < 12)
             {
-                for (int i = 0; i < (12 - this._configName.Length); i++)
+                for (int i = configName.Length; i < 12; i++)
                 {
                     this._configName = this._configName + " ";
                 }

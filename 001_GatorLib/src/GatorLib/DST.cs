@@ -56,9 +56,8 @@ namespace GatorLib
             this.LastChangedYear = lastChangedYear;
             this.SummerChanged = summerChanged;
             this.WinterChanged = winterChanged;
-            // BaseYear takes a full year such as 2024, while baseYear here is a byte, so an offset
-            // like 24 gives (byte)(24 - 2000) and wraps around.
-            this.BaseYear = baseYear;
+            // baseYear is the offset from 2000, e.g. 24 for 2024, as the page stores it.
+            this._baseYear = baseYear;
         }
 
         /// <summary>
@@ -120,13 +119,15 @@ namespace GatorLib
                 (this._baseYear + 0x7d0);
             set
             {
-                // The value 1 set here is always overwritten by the line after it, so 0 gives
-                // (byte)(-2000) wrapped.
+                // 0 falls back to offset 1, i.e. 2001.
                 if (value == 0)
                 {
                     this._baseYear = 1;
                 }
-                this._baseYear = (byte) (value - 0x7d0);
+                else
+                {
+                    this._baseYear = (byte) (value - 0x7d0);
+                }
             }
         }
 

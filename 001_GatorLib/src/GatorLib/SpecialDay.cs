@@ -107,7 +107,6 @@ namespace GatorLib
             set
             {
                 // A zero year on a dated day falls back to the 1 January, offset 99 date.
-                // Execution then continues, so _year is still overwritten with 0 below.
                 if (!_isAnnual && value == 0)
                 {
                     _year = 99;
@@ -115,6 +114,8 @@ namespace GatorLib
                     _month = 1;
 
                     _day = 1;
+
+                    return;
                 }
 
                 // Writing any year sets or clears the annual flag, so setting a concrete year
@@ -184,9 +185,9 @@ namespace GatorLib
                 return;
             }
 
-            // The check uses the year argument, not the stored _year. For an annual day the
-            // default 0 means the year 2000, so 29 February is accepted.
-            if (day > System.DateTime.DaysInMonth(year + 2000, month) || day < 1)
+            // The check uses the stored _year, so an annual day (2255, not a leap year) rejects 29
+            // February, as DateString could not show it.
+            if (day > System.DateTime.DaysInMonth(_year + 2000, month) || day < 1)
             {
                 _year = 23;
 

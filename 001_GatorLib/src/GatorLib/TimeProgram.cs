@@ -16,10 +16,13 @@ namespace GatorLib
         /// <summary>
         /// Encodes each time as hour * 1000 + minute, so 08:30 becomes 8030 and 17:05 becomes
         /// 17005. This preserves order for minutes below 1000, and the largest value, 23059, still
-        /// fits in a ushort. A start equal to the end counts as valid.
+        /// fits in a ushort. A start equal to the end counts as valid; an hour above 23 or a minute
+        /// above 59 does not.
         /// </summary>
         private bool timesValid(byte startHour, byte startMinute, byte endHour, byte endMinute)
         {
+            if (startHour > 23 || startMinute > 59 || endHour > 23 || endMinute > 59)
+                return false;
             ushort startTime = (ushort)(startHour * 1000 + startMinute);
             ushort endTime = (ushort)(endHour * 1000);
             endTime += endMinute;
@@ -81,11 +84,11 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(byte.Parse(times[0]), byte.Parse(times[1]), EndHour2, EndMinute2))
+                    throw new System.Exception("Invalid Times");
+
                 StartHour2 = byte.Parse(times[0]);
                 StartMinute2 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour2, StartMinute2, EndHour2, EndMinute2))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
@@ -98,11 +101,11 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(byte.Parse(times[0]), byte.Parse(times[1]), EndHour3, EndMinute3))
+                    throw new System.Exception("Invalid Times");
+
                 StartHour3 = byte.Parse(times[0]);
                 StartMinute3 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour3, StartMinute3, EndHour3, EndMinute3))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
@@ -115,11 +118,11 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(byte.Parse(times[0]), byte.Parse(times[1]), EndHour4, EndMinute4))
+                    throw new System.Exception("Invalid Times");
+
                 StartHour4 = byte.Parse(times[0]);
                 StartMinute4 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour4, StartMinute4, EndHour4, EndMinute4))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
@@ -132,11 +135,11 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(byte.Parse(times[0]), byte.Parse(times[1]), EndHour5, EndMinute5))
+                    throw new System.Exception("Invalid Times");
+
                 StartHour5 = byte.Parse(times[0]);
                 StartMinute5 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour5, StartMinute5, EndHour5, EndMinute5))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
@@ -149,11 +152,11 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(byte.Parse(times[0]), byte.Parse(times[1]), EndHour6, EndMinute6))
+                    throw new System.Exception("Invalid Times");
+
                 StartHour6 = byte.Parse(times[0]);
                 StartMinute6 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour6, StartMinute6, EndHour6, EndMinute6))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
@@ -166,11 +169,11 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(StartHour1, StartMinute1, byte.Parse(times[0]), byte.Parse(times[1])))
+                    throw new System.Exception("Invalid Times");
+
                 EndHour1 = byte.Parse(times[0]);
                 EndMinute1 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour1, StartMinute1, EndHour1, EndMinute1))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
@@ -183,11 +186,11 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(StartHour2, StartMinute2, byte.Parse(times[0]), byte.Parse(times[1])))
+                    throw new System.Exception("Invalid Times");
+
                 EndHour2 = byte.Parse(times[0]);
                 EndMinute2 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour2, StartMinute2, EndHour2, EndMinute2))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
@@ -200,11 +203,11 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(StartHour3, StartMinute3, byte.Parse(times[0]), byte.Parse(times[1])))
+                    throw new System.Exception("Invalid Times");
+
                 EndHour3 = byte.Parse(times[0]);
                 EndMinute3 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour3, StartMinute3, EndHour3, EndMinute3))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
@@ -217,11 +220,11 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(StartHour4, StartMinute4, byte.Parse(times[0]), byte.Parse(times[1])))
+                    throw new System.Exception("Invalid Times");
+
                 EndHour4 = byte.Parse(times[0]);
                 EndMinute4 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour4, StartMinute4, EndHour4, EndMinute4))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
@@ -234,11 +237,11 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(StartHour5, StartMinute5, byte.Parse(times[0]), byte.Parse(times[1])))
+                    throw new System.Exception("Invalid Times");
+
                 EndHour5 = byte.Parse(times[0]);
                 EndMinute5 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour5, StartMinute5, EndHour5, EndMinute5))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
@@ -251,17 +254,17 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
+                if (!timesValid(StartHour6, StartMinute6, byte.Parse(times[0]), byte.Parse(times[1])))
+                    throw new System.Exception("Invalid Times");
+
                 EndHour6 = byte.Parse(times[0]);
                 EndMinute6 = byte.Parse(times[1]);
-
-                if (!timesValid(StartHour6, StartMinute6, EndHour6, EndMinute6))
-                    throw new System.Exception("Invalid Times");
             }
         }
 
         /// <summary>
-        /// The plain properties hold no range checks. Only the set methods below enforce hours 0-23
-        /// and minutes 0-59.
+        /// The plain properties hold no range checks. The set methods below and the string setters
+        /// enforce hours 0-23 and minutes 0-59.
         /// </summary>
         public bool DayActive0 { get; set; } //monday
 

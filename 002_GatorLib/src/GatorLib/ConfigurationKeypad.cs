@@ -78,11 +78,10 @@ namespace GatorLib
             {
                 throw new ArgumentNullException("timeDelayLocksAffected");
             }
-            // Requires 52 entries, while the parameterless constructor and the TagIDs setter only
-            // need 51.
-            if (tagIDs.Count < 51 + 1)
+            // 51 entries, as the parameterless constructor and the TagIDs setter use.
+            if (tagIDs.Count < 51)
             {
-                throw new ArgumentException("Tag IDs array must be of length " + 52);
+                throw new ArgumentException("Tag IDs array must be of length " + 51);
             }
 
             if (daysOff.Length < 30)
@@ -115,8 +114,7 @@ namespace GatorLib
                 throw new ArgumentException("Number of locks affected by TD array must be of length " + 15 + ")");
             }
 
-            // Goes through the TagIDs setter, so its 51-entry rule applies here too, although the
-            // 52 check above is already stricter.
+            // Goes through the TagIDs setter, whose 51-entry rule is the same as the check above.
             TagIDs = tagIDs;
             _systemConfig = systemConfig;
             _daysOff = daysOff;
@@ -204,11 +202,12 @@ namespace GatorLib
             {
                 return;
             }
-            // Growth adds exactly one entry, however large the increase. For example, going from 2
-            // to 5 locks adds one entry, not three.
+            // Growth adds one entry for each lock added. For example, going from 2 to 5 locks adds
+            // three entries.
             if (e.NewNumberOfLocks > e.OldNumberOfLocks)
             {
-                _lockIOConfig.Add(new KeypadLockIOConfig());
+                for (int i = 0; i < e.NewNumberOfLocks - e.OldNumberOfLocks; i++)
+                    _lockIOConfig.Add(new KeypadLockIOConfig());
             }
             else
             {

@@ -97,8 +97,7 @@ namespace GatorLib
         }
 
         /// <summary>
-        /// Fields are set in the order day then month. A day that is valid only for the new month
-        /// can be rejected against the old month.
+        /// Each month is set before its day, so the day is checked against the new month.
         /// </summary>
         public void setDSTTableEntry(byte entryNo, byte daySummer, byte monthSummer, byte hourSummer, byte dayWinter, byte monthWinter, byte hourWinter)
         {
@@ -106,11 +105,11 @@ namespace GatorLib
             {
                 throw new ArgumentOutOfRangeException("entryNo");
             }
-            _dstTable[entryNo].DaySummer = daySummer;
             _dstTable[entryNo].MonthSummer = monthSummer;
+            _dstTable[entryNo].DaySummer = daySummer;
             _dstTable[entryNo].HourSummer = hourSummer;
-            _dstTable[entryNo].DayWinter = dayWinter;
             _dstTable[entryNo].MonthWinter = monthWinter;
+            _dstTable[entryNo].DayWinter = dayWinter;
             _dstTable[entryNo].HourWinter = hourWinter;
         }
 

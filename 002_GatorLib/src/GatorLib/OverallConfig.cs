@@ -78,8 +78,8 @@ namespace GatorLib
         }
 
         /// <summary>
-        /// There must be two lock entries per system lock, which matches the 15-slot offset used
-        /// for redundant lock types.
+        /// There must be 30 lock entries, two for each of up to 15 locks, which matches the 15-slot
+        /// offset used for redundant lock types.
         /// </summary>
         public OverallConfig(ConfigurationKeypad keypadConfig, ConfigurationLock[] lockConfig, Action renewBindings)
         {
@@ -88,8 +88,8 @@ namespace GatorLib
 
             if (lockConfig == null)
                 throw new ArgumentNullException("lockConfig");
-            if (lockConfig.Length != keypadConfig.getSystemConfiguration().NumberOfLocks * 2)
-                throw new ArgumentException("Mismatch between system number of locks and provided lock configurations", "lockConfig");
+            if (lockConfig.Length != 30)
+                throw new ArgumentException("Lock configurations must be of length 30", "lockConfig");
 
             this.resetKeypadConfig(keypadConfig);
             _lockConfig = lockConfig;
@@ -792,7 +792,7 @@ namespace GatorLib
                 value = 0;
                 for (byte i = 0; i < systemConfig.NumberOfLocks; i++)
                 {
-                    value |= (byte)(Convert.ToByte(systemConfig.getSignalBoxAssigned(i)) << i);
+                    value |= (byte)(Convert.ToByte(systemConfig.getSignalBoxAssigned(i)) << (i % 8));
                     // Each full group of 8 locks is flushed to its own byte.
                     if (i % 8 == 7)
                     {
@@ -800,10 +800,9 @@ namespace GatorLib
                         value = 0;
                     }
                 }
-                if (systemConfig.NumberOfLocks % 8 < 7)
-                {
-                    outputPage[configIndex++] = value;
-                }
+                // The last group is always written: the rest of the locks, or with eight locks an
+                // empty second byte.
+                outputPage[configIndex++] = value;
                 // With fewer than eight locks only one mask byte is written. The skip keeps the
                 // flags byte at offset 4, where it also lands when two mask bytes are written.
                 if (systemConfig.NumberOfLocks < 8)
@@ -893,12 +892,11 @@ namespace GatorLib
 
                 for (i = 0; i < systemConfig.NumberOfLocks; i++)
                 {
-                    systemConfig.setSignalBoxAssigned(i, Convert.ToBoolean(configPage[configIndex] & (1 << i)));
+                    systemConfig.setSignalBoxAssigned(i, Convert.ToBoolean(configPage[configIndex] & (1 << (i % 8))));
                     if (i % 8 == 7)
                         configIndex++;
                 }
-                if (systemConfig.NumberOfLocks % 8 < 7)
-                    configIndex++;
+                configIndex++;
                 if (systemConfig.NumberOfLocks < 8)
                     configIndex++;
 
@@ -1601,6 +1599,7 @@ namespace GatorLib
             sha256Engine.ComputeHash(realBuffer);
 
             Array.Copy(sha256Engine.Hash, 28, hash, 0, 4);
+            sha256Engine.Dispose();
 
             return hash;
         }
@@ -1752,6 +1751,7 @@ namespace GatorLib
                     configBuffer[i, count++] = sha256Engine.Hash[31];
                 }
             }
+            sha256Engine.Dispose();
             return configHash;
         }
 

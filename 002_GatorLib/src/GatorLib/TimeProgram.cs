@@ -12,9 +12,8 @@ namespace GatorLib
 
 
         /// <summary>
-        /// The setter parses "HH:MM" and stores both parts before checking order, so an
-        /// out-of-order time stays stored even though an exception is thrown. The byte.Parse calls
-        /// skip the 0-23 and 0-59 range checks applied by setStartHour and setStartMinute.
+        /// The setter parses "HH:MM" and stores both parts only once timesValid accepts them, so a
+        /// time out of order or out of range throws and leaves the stored time as it was.
         /// </summary>
         public string StartString0
         {
@@ -27,14 +26,12 @@ namespace GatorLib
                 // Expects "HH:MM"; a string without a colon makes temp[1] throw, and a non-number
                 // or a value above 255 makes byte.Parse throw.
                 string[] temp = value.Split(':');
-                // Hour and minute are written directly to the properties, skipping the 0 to 23 and
-                // 0 to 59 checks of the set methods.
+                // The check runs before the values are stored, so a rejected start time leaves the
+                // old one in place.
+                if (!timesValid(byte.Parse(temp[0]), byte.Parse(temp[1]), EndHour0, EndMinute0))
+                    throw new Exception("Invalid Times");
                 this.StartHour0 = byte.Parse(temp[0]);
                 this.StartMinute0 = byte.Parse(temp[1]);
-                // The check runs after the values are stored, so a rejected start time stays in
-                // place when the exception is thrown.
-                if (!timesValid(StartHour0, StartMinute0, EndHour0, EndMinute0))
-                    throw new Exception("Invalid Times");
             }
         }
         /// <summary>
@@ -49,17 +46,16 @@ namespace GatorLib
             set
             {
                 string[] temp = value.Split(':');
+                if (!timesValid(byte.Parse(temp[0]), byte.Parse(temp[1]), EndHour1, EndMinute1))
+                    throw new Exception("Invalid Times");
                 this.StartHour1 = byte.Parse(temp[0]);
                 this.StartMinute1 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour1, StartMinute1, EndHour1, EndMinute1))
-                    throw new Exception("Invalid Times");
 
             }
         }
 
         /// <summary>
-        /// Setting an end before the matching start throws, but only after the new end has been
-        /// stored.
+        /// Setting an end before the matching start throws, and the old end stays stored.
         /// </summary>
         public string EndString0
         {
@@ -69,13 +65,12 @@ namespace GatorLib
             }
             set
             {
-                // Same "HH:MM" format as the start strings, with the same lack of range checks on
-                // hour and minute.
+                // Same "HH:MM" format and checks as the start strings.
                 string[] temp = value.Split(':');
+                if (!timesValid(StartHour0, StartMinute0, byte.Parse(temp[0]), byte.Parse(temp[1])))
+                    throw new Exception("Invalid Times");
                 this.EndHour0 = byte.Parse(temp[0]);
                 this.EndMinute0 = byte.Parse(temp[1]);
-                if (!timesValid(StartHour0, StartMinute0, EndHour0, EndMinute0))
-                    throw new Exception("Invalid Times");
             }
         }
 
