@@ -89,6 +89,7 @@ namespace Gator.Tests
             Assert.Equal(GatorReturnCodes.SUCCESS, control.addAndActivateUser("12", "04", "24680135", lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.INVALID_PIN, control.addUser("12", "04", "246801", lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.WRONG_CODE, control.changeUserCode("12", "11111111", "222222", lockAddress, gateway, uid));
+            Assert.Equal(GatorReturnCodes.UNSPECIFIED_ERROR, control.changeUserCode("12", "24680135", "13579", lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.SUCCESS, control.changeUserCode("12", "24680135", "135791", lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.SUCCESS, control.changeUserCode("12", "135791", "97531864", lockAddress, gateway, uid));
             Assert.Equal(GatorReturnCodes.WRONG_CODE, control.changeUserCode("12", "975318", "135791", lockAddress, gateway, uid));
@@ -180,6 +181,35 @@ namespace Gator.Tests
             Assert.Equal(25, page[29]);
             Assert.Equal(0x08, page[0] & 0x08);
             Assert.Equal(4, page[8]);
+        }
+
+        /// <summary>A port whose request for one configuration page never reaches the lock.</summary>
+        private sealed class PortLosingAPageRead : QuabeVikSockets
+        {
+            private readonly byte _page;
+
+            public PortLosingAPageRead(int port, byte page) : base("127.0.0.1", port)
+            {
+                _page = page;
+                receiveTimeout = 300;
+            }
+
+            public override bool Write(byte[] data, int length) => length > 19 && data[18] == 5 && data[19] == _page || base.Write(data, length);
+        }
+
+        [Fact]
+        public void ADayOffGoesToItsFlagAndDatePagesAndAFailedDatePageReadIsReported()
+        {
+            GatorLockControl control = _standIn.Control();
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.changeDayOff(13, new DateTime(2031, 12, 24), true, true, 9, LockStandIn.Gateway));
+            byte[] page = new byte[32];
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.readConfigPage(ref page, 24, 9, LockStandIn.Gateway));
+            Assert.Equal(new byte[] { 0x24, 0x12, 0x31 }, page.Skip(9).Take(3));
+            Assert.Equal(GatorReturnCodes.SUCCESS, control.readConfigPage(ref page, 17, 9, LockStandIn.Gateway));
+            Assert.Equal(0x20, page[19] & 0x20);
+
+            GatorLockControl losing = new GatorLockControl(new PortLosingAPageRead(_standIn.Port, 23));
+            Assert.Equal(GatorReturnCodes.UNSPECIFIED_ERROR, losing.changeDayOff(3, new DateTime(2031, 12, 25), true, false, 9, LockStandIn.Gateway));
         }
 
         [Fact]

@@ -88,6 +88,31 @@ namespace Gator.Tests
         }
 
         [Fact]
+        public void TransfersToTheKeyWithItsRomAndSingleBytesReachIt()
+        {
+            WithKey(new byte[8192], file =>
+            {
+                byte[] rom = { 0x0C, 0x67, 0x45, 0x23, 0x01, 0x00, 0x00, 0x2B };
+                foreach (bool overdrive in new[] { false, true })
+                {
+                    SelretraDS1996Class upload = new SelretraDS1996Class();
+                    for (int i = 0; i < 3 * 32; i++)
+                        upload.bArrMemory[i / 32, i % 32] = (byte)(i + (overdrive ? 7 : 3));
+                    Assert.True(upload.writeArray(Adapter(), 3, overdrive, rom));
+
+                    SelretraDS1996Class download = new SelretraDS1996Class();
+                    Assert.True(download.readArray(Adapter(), 3, overdrive, rom));
+                    Assert.Equal(upload.bArrMemory.Cast<byte>().Take(3 * 32), download.bArrMemory.Cast<byte>().Take(3 * 32));
+                }
+                Assert.Equal(new byte[] { 0x0C, 0x67, 0x45, 0x23, 0x01, 0x00, 0x00, 0x2B }, rom);
+
+                SelretraDS1996Class key = new SelretraDS1996Class();
+                Assert.True(key.writeByte(0x77, 100, Adapter()));
+                Assert.Equal(0x77, key.readByte(100, Adapter()));
+            });
+        }
+
+        [Fact]
         public void AKeyOnTheBusStillGivesNoLicenceSoTransfersAreRefused()
         {
             byte[] image = new byte[8192];

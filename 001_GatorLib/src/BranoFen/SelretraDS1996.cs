@@ -399,7 +399,7 @@ namespace BranoFen
             iButtonAdapter.BeginExclusive(true);
             iButtonAdapter.TargetFamily(bFamilycode);
 
-            while (iButtonAdapter.GetNextDevice(byteArrRom, 0))
+            for (bool found = iButtonAdapter.GetFirstDevice(byteArrRom, 0); found; found = iButtonAdapter.GetNextDevice(byteArrRom, 0))
             {
                 if (byteArrRom.SequenceEqual(rom))
                     break;
@@ -456,19 +456,19 @@ namespace BranoFen
             iButtonAdapter.BeginExclusive(true);
             iButtonAdapter.TargetFamily(bFamilycode);
 
-            if (!iButtonAdapter.GetFirstDevice(rom, 0))
+            if (!iButtonAdapter.GetFirstDevice(byteArrRom, 0))
             {
                 iButtonAdapter.EndExclusive();
                 return false;
             }
-            while (iButtonAdapter.GetNextDevice(byteArrRom, 0))
+            do
             {
                 if (byteArrRom.SequenceEqual(rom))
                     break;
                 else
                     for (int j = 0; j < 8; j++)
                         byteArrRom[j] = 0;
-            }
+            } while (iButtonAdapter.GetNextDevice(byteArrRom, 0));
             if (byteArrRom[0] != bFamilycode)
             {
                 iButtonAdapter.EndExclusive();
@@ -539,7 +539,7 @@ namespace BranoFen
                 return false;
             iButtonAdapter.BeginExclusive(true);
             iButtonAdapter.TargetFamily(bFamilycode);
-            while (iButtonAdapter.GetNextDevice(rom_to_select, 0))
+            for (bool found = iButtonAdapter.GetFirstDevice(rom_to_select, 0); found; found = iButtonAdapter.GetNextDevice(rom_to_select, 0))
             {
                 if (rom_to_select.SequenceEqual(rom))
                     break;
@@ -664,7 +664,7 @@ namespace BranoFen
                 return false;
             iButtonAdapter.BeginExclusive(true);
             iButtonAdapter.TargetFamily(bFamilycode);
-            while (iButtonAdapter.GetNextDevice(rom_to_select, 0))
+            for (bool found = iButtonAdapter.GetFirstDevice(rom_to_select, 0); found; found = iButtonAdapter.GetNextDevice(rom_to_select, 0))
             {
                 if (rom_to_select.SequenceEqual(rom))
                     break;
@@ -793,8 +793,8 @@ namespace BranoFen
         }
 
         /// <summary>
-        /// Same write, scratchpad, read and copy sequence for a single byte at a raw address. Only
-        /// one status byte is read here, and it is echoed in the copy command.
+        /// Same write, scratchpad, read and copy sequence for a single byte at a raw address. The
+        /// third status byte is echoed in the copy command, as in writePage.
         /// </summary>
         public bool writeByte(byte writeByte, int address, PortAdapter iButtonAdapter)
         {
@@ -824,6 +824,8 @@ namespace BranoFen
             iButtonAdapter.SelectDevice(rom, 0);
             //read transferstatus using Readstatus command
             iButtonAdapter.PutByte((byte)Commands.READ_STATUS);
+            iButtonAdapter.GetByte();
+            iButtonAdapter.GetByte();
             bTransferStatus = (byte)iButtonAdapter.GetByte();
             if (iButtonAdapter.Reset() <= 0)
             {

@@ -125,8 +125,7 @@ namespace GatorConfig
         /// <param name="activate">Activate/Deactivate</param>
         public void setDualVerification(Boolean activate)
         {
-            // Covers profiles 0 to 14. Entry 15 is left unchanged.
-            for (int i = 0; i < GatorConfig.C_GATOR_PROFILES-1; i++)
+            for (int i = 0; i < GatorConfig.C_GATOR_PROFILES; i++)
                 profileDualCodeWithProfile[i] = activate;
         }
 

@@ -1281,9 +1281,9 @@ namespace GatorControl
             byte userNo;
             if (!debug)
             {
-                // Codes must be 6 to 8 characters long. newCode is not length-checked, yet the
-                // code below reads up to 8 of its characters.
-                if (oldCode.Length > 8 || oldCode.Length < 6)
+                // Codes must be 6 to 8 characters long; the code below reads up to 8 characters of
+                // each.
+                if (oldCode.Length > 8 || oldCode.Length < 6 || newCode.Length > 8 || newCode.Length < 6)
                 {
                     return GatorReturnCodes.UNSPECIFIED_ERROR;
                 }
@@ -3566,7 +3566,7 @@ namespace GatorControl
             }
             // Profiles fill 10 bytes each, three to a page, starting at page 11. For example,
             // profile 7 is on page 13 at offset 10.
-            if (profile < 0 || profile >= C_GATOR_LAST_PROFILE)
+            if (profile < 0 || profile > C_GATOR_LAST_PROFILE)
             {
                 return GatorReturnCodes.INVALID_PROFILE;
             }
@@ -3606,7 +3606,7 @@ namespace GatorControl
             {
                 return GatorReturnCodes.COMMUNICATIONS_ERROR;
             }
-            if (profile < 0 || profile >= C_GATOR_LAST_PROFILE)
+            if (profile < 0 || profile > C_GATOR_LAST_PROFILE)
             {
                 return GatorReturnCodes.INVALID_PROFILE;
             }
@@ -3702,7 +3702,7 @@ namespace GatorControl
             {
                 return GatorReturnCodes.COMMUNICATIONS_ERROR;
             }
-            if (profile < 0 || profile >= C_GATOR_LAST_PROFILE)
+            if (profile < 0 || profile > C_GATOR_LAST_PROFILE)
             {
                 return GatorReturnCodes.INVALID_PROFILE;
             }
@@ -3778,8 +3778,12 @@ namespace GatorControl
             datesPage += 23; // -> 23/24/25
 
             // The flag page is written before the date page is read, so a failure here leaves the
-            // flag changed. The result of this read is not checked before the buffer is modified.
+            // flag changed.
             ret = lockControl.readConfigPage(ref dataBuffer, datesPage, lockAddress, gatewayAddress, uid);
+            if (ret != GatorReturnCodes.SUCCESS)
+            {
+                return ret;
+            }
             offset = (byte)((dayOff % 10) * 3); // 0 - 27
 
             if (!active)

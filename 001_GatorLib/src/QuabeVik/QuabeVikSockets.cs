@@ -77,15 +77,17 @@ namespace QuabeVik
     
 
         /// <summary>
-        /// Runs on the socket's callback thread and copies a fixed 1024 bytes from cawibusRXBuffer
-        /// whatever was actually received, then zeroes them so the next receive starts clean. The
-        /// base class must size cawibusRXBuffer to at least 1024 bytes.
+        /// Runs on the socket's callback thread and copies the bytes actually received from
+        /// cawibusRXBuffer, then zeroes them so the next receive starts clean. A failed receive
+        /// (the socket closed, the connection reset) hands on no bytes.
         /// </summary>
         private void selretraSocketReception(IAsyncResult aSyncResult)
         {
             lock (packetBuffer)
             {
-                int packetLength = 1024;
+                int packetLength;
+                try { packetLength = ((Socket)aSyncResult.AsyncState).EndReceive(aSyncResult); }
+                catch (Exception) { packetLength = 0; }
                 byte[] inB = new byte[packetLength];
 
                 for (int i = 0; i < packetLength; i++)
@@ -192,7 +194,7 @@ namespace QuabeVik
         /// </summary>
         public override void startReceive(int timeout, int length, ref byte[] receiveBuffer)
         {
-            asyncResult = sock.BeginReceive(cawibusRXBuffer, 0, cawibusRXBuffer.Length, SocketFlags.None, new AsyncCallback(selretraSocketReception), null);
+            asyncResult = sock.BeginReceive(cawibusRXBuffer, 0, cawibusRXBuffer.Length, SocketFlags.None, new AsyncCallback(selretraSocketReception), sock);
         }
         public override void endReceive()
         {
