@@ -88,16 +88,18 @@ namespace Gator.Tests
         {
             Ui.Run(() =>
             {
-                int polls = 0;
-                IOTestMessageBox passing = new IOTestMessageBox(new IOTestMessageBox.MessagBoxParams
-                    { caption = "Press the key", d = parameter => ++polls == 3, timeout = 5000, type = IOTestMessageBox.BoxType.INPUT_CHECK_START_IMMEDIATELY });
-                Assert.Equal(DialogResult.OK, passing.DialogResult);
-                Assert.Equal(3, polls);
+                int polls = 0, shownPolls = 0;
+                IOTestMessageBox passing = null;
+                passing = new IOTestMessageBox(new IOTestMessageBox.MessagBoxParams
+                    { caption = "Press the key", d = parameter => { shownPolls += passing?.Visible == true ? 1 : 0; return ++polls == 3; }, timeout = 5000, type = IOTestMessageBox.BoxType.INPUT_CHECK_START_IMMEDIATELY });
+                Assert.Equal(0, polls);
+                Assert.Equal(DialogResult.OK, passing.ShowDialog());
+                Assert.Equal(3, shownPolls);
 
                 Stopwatch watch = Stopwatch.StartNew();
                 IOTestMessageBox timedOut = new IOTestMessageBox(new IOTestMessageBox.MessagBoxParams
                     { caption = "Press the key", d = parameter => false, timeout = 200, type = IOTestMessageBox.BoxType.INPUT_CHECK_START_IMMEDIATELY });
-                Assert.Equal(DialogResult.Abort, timedOut.DialogResult);
+                Assert.Equal(DialogResult.Abort, timedOut.ShowDialog());
                 Assert.InRange(watch.ElapsedMilliseconds, 200, 3000);
             });
         }
@@ -106,7 +108,7 @@ namespace Gator.Tests
         public void LocalizationFormsTranslatesControlsMenusAndStatusStrips()
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, "__note=not a control\nlabelGreeting=Hello\\nthere\nmenuFile=File\nmenuOpen=Open\nstatusReady=Ready\n");
+            File.WriteAllText(file, "__note=not a control\nlabelGreeting=Hello\\nthere\nmenuFile=File\nmenuOpen=Open\nstatusReady=Ready\nlistFiles=Files\ncolumnName=Name\n");
             Ui.Run(() =>
             {
                 Form form = new Form();
@@ -115,11 +117,15 @@ namespace Gator.Tests
                 ToolStripMenuItem fileMenu = new ToolStripMenuItem { Name = "menuFile" };
                 ToolStripMenuItem open = new ToolStripMenuItem { Name = "menuOpen" };
                 fileMenu.DropDownItems.Add(open);
+                ToolStripTextBox search = new ToolStripTextBox { Name = "menuSearch" };
+                fileMenu.DropDownItems.Add(search);
                 menu.Items.Add(fileMenu);
                 StatusStrip status = new StatusStrip();
                 ToolStripStatusLabel ready = new ToolStripStatusLabel { Name = "statusReady" };
                 status.Items.Add(ready);
-                form.Controls.AddRange(new Control[] { label, menu, status });
+                ListView list = new ListView { Name = "listFiles" };
+                list.Columns.Add("columnName", "");
+                form.Controls.AddRange(new Control[] { label, menu, status, list });
 
                 LocalizationForms localizer = new LocalizationForms(file);
                 localizer.languageMapToControls(form);
@@ -130,7 +136,9 @@ namespace Gator.Tests
                 Assert.Equal("File", fileMenu.Text);
                 Assert.Equal("Open", open.Text);
                 Assert.Equal("Ready", ready.Text);
+                Assert.Equal("Name", list.Columns["columnName"].Text);
                 Assert.Null(localizer.Translate("missing"));
+                search.Dispose();
                 form.Dispose();
             });
         }

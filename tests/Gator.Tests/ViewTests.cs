@@ -119,7 +119,7 @@ namespace Gator.Tests
 
                 NumericUpDown alarm = Find<NumericUpDown>(main, "numericUpDownAlarmModifier");
                 EditAndLeave(alarm, () => alarm.Value = 7);
-                NumericUpDown delay = Find<NumericUpDown>(main, Find<TableLayoutPanel>(main, "tableLayoutPanelTimeDelays") + "TD2");
+                NumericUpDown delay = Find<NumericUpDown>(main, "tableLayoutPanelTimeDelaysTD2");
                 Assert.Equal(delay.PreferredHeight, delay.Height);
                 EditAndLeave(delay, () => delay.Value = 42);
                 CheckBox dayNight = Find<CheckBox>(main, "checkBoxKeypadSettingDayNightLocking");

@@ -927,7 +927,7 @@ namespace Select
                     addControlToTableLayout(LabelTP, tableLayoutPanelTimeDelays, i + 1, controlCounterTop++);
 
                     NumericUpDown ND = new NumericUpDown();
-                    ND.Name = tableLayoutPanelTimeDelays + "TD" + i.ToString("0");
+                    ND.Name = tableLayoutPanelTimeDelays.Name + "TD" + i.ToString("0");
                     ND.Minimum = 0;
                     // The delay accepts 0 to 99.
                     ND.Maximum = 99;
@@ -937,7 +937,7 @@ namespace Select
                     addControlToTableLayout(ND, tableLayoutPanelTimeDelays, i + 1, controlCounterTop++);
 
                     ND = new NumericUpDown();
-                    ND.Name = tableLayoutPanelTimeDelays + "OW" + i.ToString("0");
+                    ND.Name = tableLayoutPanelTimeDelays.Name + "OW" + i.ToString("0");
                     ND.Minimum = 0;
                     // The opening window accepts 0 to 15.
                     ND.Maximum = 15;
@@ -954,7 +954,7 @@ namespace Select
                     addControlToTableLayout(LabelTDLockAffected, tableLayoutPanelTimeDelays, 6 + i, 0);
 
                     CheckBox CheckBoxTDLockAffected = new CheckBox();
-                    CheckBoxTDLockAffected.Name = LabelTDLockAffected.Name = tableLayoutPanelTimeDelays.Name + "CheckBoxTDLockAffected" + i.ToString("00");
+                    CheckBoxTDLockAffected.Name = tableLayoutPanelTimeDelays.Name + "CheckBoxTDLockAffected" + i.ToString("00");
                     // The property names are TimeDelayLockAffected00 and onward, one per lock.
                     // They live on the keypad configuration, not on a time delay.
                     CheckBoxTDLockAffected.DataBindings.Add("Checked", _overallConfig.KeypadConfig, "TimeDelayLockAffected" + i.ToString("00"), false, DataSourceUpdateMode.OnPropertyChanged);

@@ -361,6 +361,7 @@ namespace Select
                     return true;
                 // An unknown command gets no reply and ends the session.
                 default:
+                    com.close();
                     return false;
             }
         }
@@ -596,7 +597,9 @@ namespace Select
             SHA512 sHA = SHA512.Create();
             System.Version version = Assembly.GetExecutingAssembly().GetName().Version;
             // The hash of the running executable is shown as dash-separated hex.
-            byte[] hash = sHA.ComputeHash(new FileStream(Application.ExecutablePath, FileMode.Open, FileAccess.Read));
+            byte[] hash;
+            using (FileStream executable = new FileStream(Application.ExecutablePath, FileMode.Open, FileAccess.Read))
+                hash = sHA.ComputeHash(executable);
             string text = version.Major + "." + version.Minor + "." + version.Build;
             text += " (Installer: ";
             try

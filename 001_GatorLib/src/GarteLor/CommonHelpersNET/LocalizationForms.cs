@@ -174,8 +174,8 @@ namespace GarteLor.CommonHelpersNET
         {
             for (int parentItem = 0; parentItem < root.DropDownItems.Count; parentItem++)
             {
-                // Separators are skipped. Every other drop-down item is cast to ToolStripMenuItem.
-                if (!(root.DropDownItems[parentItem].GetType().Equals(typeof(ToolStripSeparator))))
+                // Only menu items are translated; separators, text boxes and combo boxes are skipped.
+                if (root.DropDownItems[parentItem] is ToolStripMenuItem)
                 {
                     ToolStripMenuItem item = (ToolStripMenuItem)root.DropDownItems[parentItem];
                     if (item.DropDownItems.Count > 0)
@@ -203,8 +203,8 @@ namespace GarteLor.CommonHelpersNET
             if (controlToSet != null)
             {
                 // For a ListView the key names a column, so the column text changes, not the
-                // control text.
-                if ("ListView" != controlToSet.GetType().Name)
+                // control text, unless the key is the ListView's own name.
+                if ("ListView" != controlToSet.GetType().Name || controlToSet.Name == controlName)
                 {
                     controlToSet.Text = text;
                 }

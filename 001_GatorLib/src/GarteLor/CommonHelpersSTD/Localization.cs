@@ -61,8 +61,8 @@ namespace GarteLor.CommonHelpersSTD
         /// <param name="languageFile">file system path to language file</param>
         public void loadLanguageFile(string languageFile)
         {
-            FileStream file = new FileStream(languageFile, FileMode.Open, FileAccess.Read);
-            loadLanguageFile((Stream)file);
+            using (FileStream file = new FileStream(languageFile, FileMode.Open, FileAccess.Read))
+                loadLanguageFile((Stream)file);
         }
 
         /// <summary>

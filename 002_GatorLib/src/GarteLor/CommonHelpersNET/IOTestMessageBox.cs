@@ -151,7 +151,8 @@ namespace GarteLor.CommonHelpersNET
                 buttonCancel.Visible = true;
                 buttonNo.Visible = false;
                 textBox1.Visible = false;
-                runInputCheck();
+                // The check starts once the box is shown, so its countdown and cancel button work.
+                Shown += (sender, e) => runInputCheck();
             }
 
             if (p.type == BoxType.MESSAGE)
@@ -211,7 +212,7 @@ namespace GarteLor.CommonHelpersNET
                     Thread.Sleep(10);
                 }
 
-                if (sw.ElapsedMilliseconds >= p.timeout)
+                if (result == false && sw.ElapsedMilliseconds >= p.timeout)
                 {
                     abortWait = true;
                     break;
@@ -223,7 +224,8 @@ namespace GarteLor.CommonHelpersNET
 
             if (abortWait)
             {
-                DialogResult = DialogResult.Abort;
+                // A press of cancel stays Cancel; only a timeout gives Abort.
+                DialogResult = DialogResult == DialogResult.Cancel ? DialogResult.Cancel : DialogResult.Abort;
             }
             else
             {
