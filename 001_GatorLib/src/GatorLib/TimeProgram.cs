@@ -84,11 +84,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(byte.Parse(times[0]), byte.Parse(times[1]), EndHour2, EndMinute2))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(hour, minute, EndHour2, EndMinute2))
                     throw new System.Exception("Invalid Times");
 
-                StartHour2 = byte.Parse(times[0]);
-                StartMinute2 = byte.Parse(times[1]);
+                StartHour2 = hour;
+                StartMinute2 = minute;
             }
         }
 
@@ -101,11 +102,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(byte.Parse(times[0]), byte.Parse(times[1]), EndHour3, EndMinute3))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(hour, minute, EndHour3, EndMinute3))
                     throw new System.Exception("Invalid Times");
 
-                StartHour3 = byte.Parse(times[0]);
-                StartMinute3 = byte.Parse(times[1]);
+                StartHour3 = hour;
+                StartMinute3 = minute;
             }
         }
 
@@ -118,11 +120,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(byte.Parse(times[0]), byte.Parse(times[1]), EndHour4, EndMinute4))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(hour, minute, EndHour4, EndMinute4))
                     throw new System.Exception("Invalid Times");
 
-                StartHour4 = byte.Parse(times[0]);
-                StartMinute4 = byte.Parse(times[1]);
+                StartHour4 = hour;
+                StartMinute4 = minute;
             }
         }
 
@@ -135,11 +138,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(byte.Parse(times[0]), byte.Parse(times[1]), EndHour5, EndMinute5))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(hour, minute, EndHour5, EndMinute5))
                     throw new System.Exception("Invalid Times");
 
-                StartHour5 = byte.Parse(times[0]);
-                StartMinute5 = byte.Parse(times[1]);
+                StartHour5 = hour;
+                StartMinute5 = minute;
             }
         }
 
@@ -152,11 +156,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(byte.Parse(times[0]), byte.Parse(times[1]), EndHour6, EndMinute6))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(hour, minute, EndHour6, EndMinute6))
                     throw new System.Exception("Invalid Times");
 
-                StartHour6 = byte.Parse(times[0]);
-                StartMinute6 = byte.Parse(times[1]);
+                StartHour6 = hour;
+                StartMinute6 = minute;
             }
         }
 
@@ -169,11 +174,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(StartHour1, StartMinute1, byte.Parse(times[0]), byte.Parse(times[1])))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(StartHour1, StartMinute1, hour, minute))
                     throw new System.Exception("Invalid Times");
 
-                EndHour1 = byte.Parse(times[0]);
-                EndMinute1 = byte.Parse(times[1]);
+                EndHour1 = hour;
+                EndMinute1 = minute;
             }
         }
 
@@ -186,11 +192,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(StartHour2, StartMinute2, byte.Parse(times[0]), byte.Parse(times[1])))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(StartHour2, StartMinute2, hour, minute))
                     throw new System.Exception("Invalid Times");
 
-                EndHour2 = byte.Parse(times[0]);
-                EndMinute2 = byte.Parse(times[1]);
+                EndHour2 = hour;
+                EndMinute2 = minute;
             }
         }
 
@@ -203,11 +210,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(StartHour3, StartMinute3, byte.Parse(times[0]), byte.Parse(times[1])))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(StartHour3, StartMinute3, hour, minute))
                     throw new System.Exception("Invalid Times");
 
-                EndHour3 = byte.Parse(times[0]);
-                EndMinute3 = byte.Parse(times[1]);
+                EndHour3 = hour;
+                EndMinute3 = minute;
             }
         }
 
@@ -220,11 +228,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(StartHour4, StartMinute4, byte.Parse(times[0]), byte.Parse(times[1])))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(StartHour4, StartMinute4, hour, minute))
                     throw new System.Exception("Invalid Times");
 
-                EndHour4 = byte.Parse(times[0]);
-                EndMinute4 = byte.Parse(times[1]);
+                EndHour4 = hour;
+                EndMinute4 = minute;
             }
         }
 
@@ -237,11 +246,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(StartHour5, StartMinute5, byte.Parse(times[0]), byte.Parse(times[1])))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(StartHour5, StartMinute5, hour, minute))
                     throw new System.Exception("Invalid Times");
 
-                EndHour5 = byte.Parse(times[0]);
-                EndMinute5 = byte.Parse(times[1]);
+                EndHour5 = hour;
+                EndMinute5 = minute;
             }
         }
 
@@ -254,11 +264,12 @@ namespace GatorLib
             set
             {
                 string[] times = value.Split(':');
-                if (!timesValid(StartHour6, StartMinute6, byte.Parse(times[0]), byte.Parse(times[1])))
+                byte hour = byte.Parse(times[0]), minute = byte.Parse(times[1]);
+                if (!timesValid(StartHour6, StartMinute6, hour, minute))
                     throw new System.Exception("Invalid Times");
 
-                EndHour6 = byte.Parse(times[0]);
-                EndMinute6 = byte.Parse(times[1]);
+                EndHour6 = hour;
+                EndMinute6 = minute;
             }
         }
 

@@ -26,12 +26,13 @@ namespace GatorLib
                 // Expects "HH:MM"; a string without a colon makes temp[1] throw, and a non-number
                 // or a value above 255 makes byte.Parse throw.
                 string[] temp = value.Split(':');
+                byte hour = byte.Parse(temp[0]), minute = byte.Parse(temp[1]);
                 // The check runs before the values are stored, so a rejected start time leaves the
                 // old one in place.
-                if (!timesValid(byte.Parse(temp[0]), byte.Parse(temp[1]), EndHour0, EndMinute0))
+                if (!timesValid(hour, minute, EndHour0, EndMinute0))
                     throw new Exception("Invalid Times");
-                this.StartHour0 = byte.Parse(temp[0]);
-                this.StartMinute0 = byte.Parse(temp[1]);
+                this.StartHour0 = hour;
+                this.StartMinute0 = minute;
             }
         }
         /// <summary>
@@ -46,10 +47,11 @@ namespace GatorLib
             set
             {
                 string[] temp = value.Split(':');
-                if (!timesValid(byte.Parse(temp[0]), byte.Parse(temp[1]), EndHour1, EndMinute1))
+                byte hour = byte.Parse(temp[0]), minute = byte.Parse(temp[1]);
+                if (!timesValid(hour, minute, EndHour1, EndMinute1))
                     throw new Exception("Invalid Times");
-                this.StartHour1 = byte.Parse(temp[0]);
-                this.StartMinute1 = byte.Parse(temp[1]);
+                this.StartHour1 = hour;
+                this.StartMinute1 = minute;
 
             }
         }
@@ -67,10 +69,11 @@ namespace GatorLib
             {
                 // Same "HH:MM" format and checks as the start strings.
                 string[] temp = value.Split(':');
-                if (!timesValid(StartHour0, StartMinute0, byte.Parse(temp[0]), byte.Parse(temp[1])))
+                byte hour = byte.Parse(temp[0]), minute = byte.Parse(temp[1]);
+                if (!timesValid(StartHour0, StartMinute0, hour, minute))
                     throw new Exception("Invalid Times");
-                this.EndHour0 = byte.Parse(temp[0]);
-                this.EndMinute0 = byte.Parse(temp[1]);
+                this.EndHour0 = hour;
+                this.EndMinute0 = minute;
             }
         }
 
