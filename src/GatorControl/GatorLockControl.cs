@@ -4397,24 +4397,24 @@ namespace GatorControl
                 return GatorReturnCodes.WRONG_INPUT;
             }
 
-            foreach (var item in inputs)
+            foreach (var input in inputs)
             {
-                if (!Enum.IsDefined(typeof(GatorInputFunctions), item))
+                if (!Enum.IsDefined(typeof(GatorInputFunctions), input))
                 {
                     return GatorReturnCodes.WRONG_INPUT;
                 }
-                foreach (var item2 in inputs)
+                foreach (var otherInput in inputs)
                 {
-                    if (!item2.Equals(item) && item2.CompareTo(item) == 0)
+                    if (!otherInput.Equals(input) && otherInput.CompareTo(input) == 0)
                     {
                         return GatorReturnCodes.WRONG_INPUT;
                     }
                 }
             }
 
-            foreach (var item in outputs)
+            foreach (var output in outputs)
             {
-                if (!Enum.IsDefined(typeof(GatorOutputFunctions), item))
+                if (!Enum.IsDefined(typeof(GatorOutputFunctions), output))
                 {
                     return GatorReturnCodes.WRONG_INPUT;
                 }
