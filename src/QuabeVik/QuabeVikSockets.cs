@@ -1,10 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Net.Sockets;
-using System.IO;
-using System.Diagnostics.Eventing.Reader;
-using System.IO.Ports;
-using System.Net.Security;
 
 namespace QuabeVik
 {
@@ -50,13 +46,13 @@ namespace QuabeVik
         {
             selretraSocketHost = host;
             selretraSocketPort = port;
-            myCawibusAddress = (byte)128;
+            myCawibusAddress = 128;
         }
 
         public QuabeVikSockets(ref byte[] aesSecretKey, string host, int port) : base(ref aesSecretKey) {
             selretraSocketHost = host;
             selretraSocketPort = port;
-            myCawibusAddress = (byte)128;
+            myCawibusAddress = 128;
         }
 
         public QuabeVikSockets(string host, int port, byte cawibusAddress) : base()
@@ -88,15 +84,15 @@ namespace QuabeVik
                 int packetLength;
                 try { packetLength = ((Socket)aSyncResult.AsyncState).EndReceive(aSyncResult); }
                 catch (Exception) { packetLength = 0; }
-                byte[] inB = new byte[packetLength];
+                byte[] receivedBytes = new byte[packetLength];
 
                 for (int i = 0; i < packetLength; i++)
                 {
-                    inB[i] = cawibusRXBuffer[i];
-                    cawibusRXBuffer[i] = (byte)0;
+                    receivedBytes[i] = cawibusRXBuffer[i];
+                    cawibusRXBuffer[i] = 0;
                 }
                 //search free, non complete packetBuffer, and set is as current..
-                for (int i = 0; i < 10; i++)
+                for (int i = 0; i < packetBuffer.Length; i++)
                 {
                     if (!packetBuffer[i].packetComplete)
                     {
@@ -116,20 +112,20 @@ namespace QuabeVik
                     {
                         if (!packetBuffer[packetBufferCurrentPacket].packetComplete)
                         {
-                            if (packetBuffer[packetBufferCurrentPacket].addByte(inB[i]) == SelreTraBusPacket.AddByteReturnValues.PACKETCOMPLETE)
+                            if (packetBuffer[packetBufferCurrentPacket].addByte(receivedBytes[i]) == SelreTraBusPacket.AddByteReturnValues.PACKETCOMPLETE)
                             {
                                 if (packetBuffer[packetBufferCurrentPacket].destination != myCawibusAddress)
                                 {
                                     packetBuffer[packetBufferCurrentPacket].packetHandled();
                                 }
                                 else
-                                  if (++packetBufferCurrentPacket == 10)
+                                  if (++packetBufferCurrentPacket == packetBuffer.Length)
                                     packetBufferCurrentPacket = 0;
                             }
                         }
                         else
                         {
-                            if (++packetBufferCurrentPacket == 10)
+                            if (++packetBufferCurrentPacket == packetBuffer.Length)
                                 packetBufferCurrentPacket = 0;
                         }
                     }
