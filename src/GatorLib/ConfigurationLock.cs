@@ -3,23 +3,16 @@ namespace GatorLib
     using System;
     using System.Collections.Generic;
     using System.Globalization;
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     public partial class ConfigurationLock
     {
-        [CompilerGenerated]
-        private bool _isFilledField;
         private byte[] _configHash;
         private string _configName;
         public List<Profile> Profiles;
-        [CompilerGenerated]
-        private bool _readFromLockField;
         public List<User> Users;
         public LockTypes LockType;
         public static int CODE_DIGITS_MAX = 8;
-        [CompilerGenerated]
-        private ushort _motorCounter;
 
         /// <summary>
         /// Counts are checked as minimums, so longer lists and a longer hash are accepted and kept
@@ -207,41 +200,11 @@ namespace GatorLib
             }
         }
 
-        public bool isFilled
-        {
-            [CompilerGenerated]
-            get => 
-                this._isFilledField;
-            [CompilerGenerated]
-            set
-            {
-                this._isFilledField = value;
-            }
-        }
+        public bool isFilled { get; set; }
 
-        public ushort MotorCounter
-        {
-            [CompilerGenerated]
-            get => 
-                this._motorCounter;
-            [CompilerGenerated]
-            set
-            {
-                this._motorCounter = value;
-            }
-        }
+        public ushort MotorCounter { get; set; }
 
-        public bool readFromLock
-        {
-            [CompilerGenerated]
-            get => 
-                this._readFromLockField;
-            [CompilerGenerated]
-            set
-            {
-                this._readFromLockField = value;
-            }
-        }
+        public bool readFromLock { get; set; }
 
         public byte SilentAlarmModifier
         {

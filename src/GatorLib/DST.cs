@@ -2,24 +2,11 @@ namespace GatorLib
 {
     using System;
     using System.ComponentModel;
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     public partial class DST
     {
         private DSTTableEntry[] _dstTable;
-        [CompilerGenerated]
-        private bool _dSTEnabledField;
-        [CompilerGenerated]
-        private bool _northernHemisphereField;
-        [CompilerGenerated]
-        private bool _summerWinterNextField;
-        [CompilerGenerated]
-        private byte _lastChangedYearField;
-        [CompilerGenerated]
-        private bool _summerChangedField;
-        [CompilerGenerated]
-        private bool _winterChangedField;
 
         public DST()
         {
@@ -98,17 +85,7 @@ namespace GatorLib
             this._dstTable[entryNo] = entry;
         }
 
-        public bool DSTEnabled
-        {
-            [CompilerGenerated]
-            get => 
-                this._dSTEnabledField;
-            [CompilerGenerated]
-            set
-            {
-                this._dSTEnabledField = value;
-            }
-        }
+        public bool DSTEnabled { get; set; }
 
         /// <summary>
         /// Get returns the full year, e.g. offset 24 gives 2024; set takes the full year.
@@ -131,66 +108,16 @@ namespace GatorLib
             }
         }
 
-        public bool NorthernHemisphere
-        {
-            [CompilerGenerated]
-            get => 
-                this._northernHemisphereField;
-            [CompilerGenerated]
-            set
-            {
-                this._northernHemisphereField = value;
-            }
-        }
+        public bool NorthernHemisphere { get; set; }
 
-        public bool SummerWinterNext
-        {
-            [CompilerGenerated]
-            get => 
-                this._summerWinterNextField;
-            [CompilerGenerated]
-            set
-            {
-                this._summerWinterNextField = value;
-            }
-        }
+        public bool SummerWinterNext { get; set; }
 
-        public byte LastChangedYear
-        {
-            [CompilerGenerated]
-            get => 
-                this._lastChangedYearField;
-            [CompilerGenerated]
-            set
-            {
-                this._lastChangedYearField = value;
-            }
-        }
+        public byte LastChangedYear { get; set; }
 
         //true if summer entry was changed in the meantime (no update necessary)
-        public bool SummerChanged
-        {
-            [CompilerGenerated]
-            get => 
-                this._summerChangedField;
-            [CompilerGenerated]
-            set
-            {
-                this._summerChangedField = value;
-            }
-        }
+        public bool SummerChanged { get; set; }
 
         //true if winter entry was changed in the meantime
-        public bool WinterChanged
-        {
-            [CompilerGenerated]
-            get => 
-                this._winterChangedField;
-            [CompilerGenerated]
-            set
-            {
-                this._winterChangedField = value;
-            }
-        }
+        public bool WinterChanged { get; set; }
     }
 }

@@ -1,14 +1,11 @@
 namespace GatorLib
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     public partial class IO
     {
         private bool _isInput;
-        [CompilerGenerated]
-        private bool _activeHighField;
 
         public IO(byte function, bool activeHigh, bool isInput)
         {
@@ -53,17 +50,7 @@ namespace GatorLib
             this.FunctionString = function.ToString();
         }
 
-        public bool ActiveHigh
-        {
-            [CompilerGenerated]
-            get => 
-                this._activeHighField;
-            [CompilerGenerated]
-            set
-            {
-                this._activeHighField = value;
-            }
-        }
+        public bool ActiveHigh { get; set; }
 
         /// <summary>
         /// The name is read through the enum chosen by _isInput, so setInputFunction on an output

@@ -1,13 +1,10 @@
 namespace GatorLib
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     public partial class KeypadLockIOConfig
     {
-        [CompilerGenerated]
-        private bool _activeField;
         private readonly IO[] _outputs;
 
         public KeypadLockIOConfig()
@@ -116,16 +113,6 @@ namespace GatorLib
             return this._inputs[input];
         }
 
-        public bool Active
-        {
-            [CompilerGenerated]
-            get => 
-                this._activeField;
-            [CompilerGenerated]
-            set
-            {
-                this._activeField = value;
-            }
-        }
+        public bool Active { get; set; }
     }
 }
