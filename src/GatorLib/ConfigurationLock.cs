@@ -36,25 +36,24 @@ namespace GatorLib
             {
                 throw new ArgumentNullException("profilesVisible");
             }
-            // 0x11 is 17 profiles and 0x34 is 52 users; the getters index by byte id, so fewer
-            // entries would make valid ids fail.
-            if (profiles.Count < 0x11)
+            // The getters index by byte id, so fewer entries would make valid ids fail.
+            if (profiles.Count < Common.NUMBER_OF_PROFILES)
             {
-                throw new ArgumentException("Profiles array must be of length " + 0x11);
+                throw new ArgumentException("Profiles array must be of length " + Common.NUMBER_OF_PROFILES);
             }
-            if (users.Count < 0x34)
+            if (users.Count < Common.NUMBER_OF_USERS)
             {
-                throw new ArgumentException("Users array must be of length " + 0x34);
+                throw new ArgumentException("Users array must be of length " + Common.NUMBER_OF_USERS);
             }
-            if (configHash.Length < 4)
+            if (configHash.Length < Common.CONFIG_HASH_LENGTH)
             {
-                throw new ArgumentException("Config hash must be of length " + 4);
+                throw new ArgumentException("Config hash must be of length " + Common.CONFIG_HASH_LENGTH);
             }
             // configName is not null-checked, so a null name throws NullReferenceException here
             // rather than ArgumentNullException.
-            if (configName.Length > 12)
+            if (configName.Length > Common.CONFIG_NAME_LENGTH)
             {
-                throw new ArgumentException("Length of config name must not exceed " + 12);
+                throw new ArgumentException("Length of config name must not exceed " + Common.CONFIG_NAME_LENGTH);
             }
             this.Profiles = profiles;
             this.Users = users;
@@ -64,9 +63,9 @@ namespace GatorLib
             this._configName = configName;
             // Pads the name with trailing spaces to exactly 12 characters, e.g. "ABC" becomes
             // "ABC" plus nine spaces.
-            if (this._configName.Length < 12)
+            if (this._configName.Length < Common.CONFIG_NAME_LENGTH)
             {
-                for (int i = configName.Length; i < 12; i++)
+                for (int i = configName.Length; i < Common.CONFIG_NAME_LENGTH; i++)
                 {
                     this._configName = this._configName + " ";
                 }
@@ -82,13 +81,13 @@ namespace GatorLib
         /// </summary>
         public ConfigurationLock(GarteLor.CommonHelpersSTD.Localization localizer)
         {
-            this.Profiles = new List<Profile>(0x11);
-            for (int i = 0; i < 0x11; i++)
+            this.Profiles = new List<Profile>(Common.NUMBER_OF_PROFILES);
+            for (int i = 0; i < Common.NUMBER_OF_PROFILES; i++)
             {
                 this.Profiles.Add(new Profile((byte) i, localizer));
             }
-            this.Users = new List<User>(0x34);
-            for (int j = 0; j < 0x34; j++)
+            this.Users = new List<User>(Common.NUMBER_OF_USERS);
+            for (int j = 0; j < Common.NUMBER_OF_USERS; j++)
             {
                 User item = new User((byte) j, localizer);
                 // Subscribing keeps each user's profile object in step with its profile id.
@@ -97,15 +96,15 @@ namespace GatorLib
             }
             this._silentAlarmModifier = 0;
             this.LockType = new LockTypes(LOCK_TYPES.INVALID);
-            this._configHash = new byte[4];
+            this._configHash = new byte[Common.CONFIG_HASH_LENGTH];
             // The default name is already 12 characters, so the padding loop below runs zero
             // times.
             this._configName = "000000000000";
-            for (int k = 0; k < ((12 - this._configName.Length) - 1); k++)
+            for (int k = 0; k < ((Common.CONFIG_NAME_LENGTH - this._configName.Length) - 1); k++)
             {
                 this._configName = this._configName + " ";
             }
-            this._profilesVisible = new bool[0x11];
+            this._profilesVisible = new bool[Common.NUMBER_OF_PROFILES];
             for (int m = 0; m < this._profilesVisible.Length; m++)
             {
                 this._profilesVisible[m] = true;

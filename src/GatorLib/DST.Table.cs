@@ -74,7 +74,7 @@ namespace GatorLib
         /// </summary>
         public void calculateDSTTable(byte baseYear)
         {
-            for (int i = 0; i < 35; i++)
+            for (int i = 0; i < Common.DST_YEARS; i++)
             {
                 DateTime sDST = calculateDSTSummer(2000 + baseYear + i);
                 DateTime wDST = calculateDSTWinter(2000 + baseYear + i);

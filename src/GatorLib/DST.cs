@@ -12,7 +12,7 @@ namespace GatorLib
         {
             // Offset from 2000, e.g. 2024 gives 24. The table is created before it is filled
             // because calculateDSTTable writes into existing entries.
-            this._baseYear = (byte) (DateTime.Now.Year - 0x7d0);
+            this._baseYear = (byte) (DateTime.Now.Year - 2000);
             this.createEmptyDSTTable(this._baseYear);
             // Defaults to last Sunday of March at 02:00 for summer and last Sunday of October at
             // 03:00 for winter.
@@ -31,10 +31,10 @@ namespace GatorLib
             {
                 throw new ArgumentNullException("dstTable");
             }
-            // Exactly 0x23 (35) entries, one per year from the base year.
-            if (dstTable.Length != 0x23)
+            // Exactly one entry per year from the base year.
+            if (dstTable.Length != Common.DST_YEARS)
             {
-                throw new ArgumentException("DST table must be of length " + 0x23);
+                throw new ArgumentException("DST table must be of length " + Common.DST_YEARS);
             }
             this._dstTable = dstTable;
             this.DSTEnabled = dSTEnabled;
@@ -55,9 +55,9 @@ namespace GatorLib
         {
             if (this._dstTable == null)
             {
-                this._dstTable = new DSTTableEntry[0x23];
+                this._dstTable = new DSTTableEntry[Common.DST_YEARS];
             }
-            for (int i = 0; i < 0x23; i++)
+            for (int i = 0; i < Common.DST_YEARS; i++)
             {
                 // The byte year wraps if baseYear + i passes 255.
                 this._dstTable[i] = new DSTTableEntry(1, 1, 0, 1, 1, 0, (byte) (baseYear + i));
@@ -66,9 +66,9 @@ namespace GatorLib
 
         public void setDSTTable(DSTTableEntry[] dstTable)
         {
-            if (dstTable.Length != 0x23)
+            if (dstTable.Length != Common.DST_YEARS)
             {
-                throw new ArgumentException("DST table must be of length " + 0x23);
+                throw new ArgumentException("DST table must be of length " + Common.DST_YEARS);
             }
             // Stored by reference; only the length is checked.
             this._dstTable = dstTable;
@@ -93,7 +93,7 @@ namespace GatorLib
         public int BaseYear
         {
             get => 
-                (this._baseYear + 0x7d0);
+                (this._baseYear + 2000);
             set
             {
                 // 0 falls back to offset 1, i.e. 2001.
@@ -103,7 +103,7 @@ namespace GatorLib
                 }
                 else
                 {
-                    this._baseYear = (byte) (value - 0x7d0);
+                    this._baseYear = (byte) (value - 2000);
                 }
             }
         }

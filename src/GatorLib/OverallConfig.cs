@@ -117,7 +117,7 @@ namespace GatorLib
                 // Example: logical page 3 starts at user 30. The ids above 51 that page 5 would
                 // reach are skipped, so users 0 to 51 are covered.
                 byte userId = (byte)(i + page * USERS_PER_CONFIG_PAGE * 2);
-                if (userId > 51)
+                if (userId > Common.LAST_USER)
                     break;
 
                 User user = _lockConfig[lockNumber].getUser(userId);
@@ -153,7 +153,7 @@ namespace GatorLib
             for (byte i = 0; i < USERS_PER_CONFIG_PAGE * 2; i++)
             {
                 byte userId = (byte)(i + page * USERS_PER_CONFIG_PAGE * 2);
-                if (userId > 51)
+                if (userId > Common.LAST_USER)
                     break;
 
                 User user = _lockConfig[lockNumber].getUser(userId);
@@ -192,7 +192,7 @@ namespace GatorLib
             for (byte i = 0; i < EXPIRATION_DATES_PER_HARDWARE_CONFIG_PAGE; i++)
             {
                 byte userId = (byte)(i + page * EXPIRATION_DATES_PER_HARDWARE_CONFIG_PAGE);
-                if (userId > 51)
+                if (userId > Common.LAST_USER)
                     break;
 
                 UserExpirationDate expirationDate = _lockConfig[lockNumber].getUser(userId).ExpirationDate;
@@ -216,7 +216,7 @@ namespace GatorLib
             for (byte i = 0; i < EXPIRATION_DATES_PER_HARDWARE_CONFIG_PAGE; i++)
             {
                 byte userId = (byte)(i + page * EXPIRATION_DATES_PER_HARDWARE_CONFIG_PAGE);
-                if (userId > 51)
+                if (userId > Common.LAST_USER)
                     break;
 
                 byte day = configPage[configIndex++];
@@ -252,7 +252,7 @@ namespace GatorLib
             for (int i = 0; i < PROFILES_PER_HARDWARE_CONFIG_PAGE; i++)
             {
                 byte profileId = (byte)(page * PROFILES_PER_HARDWARE_CONFIG_PAGE + i);
-                if (profileId > 16)
+                if (profileId > Common.LAST_PROFILE)
                     break;
 
                 Profile profile = _lockConfig[lockNumber].getProfile(profileId);
@@ -452,7 +452,7 @@ namespace GatorLib
             for (int i = 0; i < PROFILES_PER_HARDWARE_CONFIG_PAGE; i++)
             {
                 byte profileId = (byte)(page * PROFILES_PER_HARDWARE_CONFIG_PAGE + i);
-                if (profileId > 16)
+                if (profileId > Common.LAST_PROFILE)
                     break;
 
                 Profile profile = _lockConfig[lockNumber].getProfile(profileId);

@@ -62,8 +62,8 @@ namespace GatorLib
         /// <returns>whether or not a given profile has the rights of a dual code profile that allows this profile to upload.</returns>
         public bool getDualCodeUploadWithProfile(byte pid)
         {
-            if (pid > 16)
-                throw new ArgumentOutOfRangeException("Profile must be in range from 00 to " + 16.ToString("00"));
+            if (pid > Common.LAST_PROFILE)
+                throw new ArgumentOutOfRangeException("Profile must be in range from 00 to " + Common.LAST_PROFILE.ToString("00"));
             return (bool)(typeof(Profile).GetProperty("RDUDualCodeUploadWithProfile" + pid.ToString("00")).GetValue(this));
         }
 
@@ -74,8 +74,8 @@ namespace GatorLib
         /// <returns>whether or not a given profile has the rights of a dual code profile that allows this profile to open.</returns>
         public bool getDualCodeOpeningWithProfile(byte pid)
         {
-            if (pid > 16)
-                throw new ArgumentOutOfRangeException("Profile must be in range from 00 to " + 16.ToString("00"));
+            if (pid > Common.LAST_PROFILE)
+                throw new ArgumentOutOfRangeException("Profile must be in range from 00 to " + Common.LAST_PROFILE.ToString("00"));
             return (bool)(typeof(Profile).GetProperty("RDODualCodeOpeningWithProfile" + pid.ToString("00")).GetValue(this));
         }
 
@@ -86,8 +86,8 @@ namespace GatorLib
         /// <returns>whether or not a given profile allows the activation of a given profile</returns>
         public bool getActivateProfileAllowed(byte pid)
         {
-            if (pid > 16)
-                throw new ArgumentOutOfRangeException("Profile must be in range from 00 to " + 16.ToString("00"));
+            if (pid > Common.LAST_PROFILE)
+                throw new ArgumentOutOfRangeException("Profile must be in range from 00 to " + Common.LAST_PROFILE.ToString("00"));
             return (bool)(typeof(Profile).GetProperty("RPAActivateProfile" + pid.ToString("00")).GetValue(this));
         }
     }

@@ -676,25 +676,25 @@ namespace GatorLib
             {
                 throw new ArgumentException("Change TD rights array must be of length " + 4);
             }
-            if (rAUAddUserToProfile.Length < 17)
+            if (rAUAddUserToProfile.Length < Common.NUMBER_OF_PROFILES)
             {
-                throw new ArgumentException("Add user to profile rights array must be of length " + 17);
+                throw new ArgumentException("Add user to profile rights array must be of length " + Common.NUMBER_OF_PROFILES);
             }
-            if (rPAActivateProfile.Length < 17)
+            if (rPAActivateProfile.Length < Common.NUMBER_OF_PROFILES)
             {
-                throw new ArgumentException("Activate profile array must be of length " + 17);
+                throw new ArgumentException("Activate profile array must be of length " + Common.NUMBER_OF_PROFILES);
             }
-            if (rDODualCodeOpeningWithProfile.Length < 17)
+            if (rDODualCodeOpeningWithProfile.Length < Common.NUMBER_OF_PROFILES)
             {
-                throw new ArgumentException("Dual code opening with profile array must be of length " + 17);
+                throw new ArgumentException("Dual code opening with profile array must be of length " + Common.NUMBER_OF_PROFILES);
             }
-            if (rDUDualCodeUploadWithProfile.Length < 17)
+            if (rDUDualCodeUploadWithProfile.Length < Common.NUMBER_OF_PROFILES)
             {
-                throw new ArgumentException("Dual code upload with profile array must be of length " + 17);
+                throw new ArgumentException("Dual code upload with profile array must be of length " + Common.NUMBER_OF_PROFILES);
             }
-            if (rWPRestrictedByTimeProgram.Length < 5)
+            if (rWPRestrictedByTimeProgram.Length < Common.NUMBER_OF_TIME_PROGRAMS)
             {
-                throw new ArgumentException("Restricted by time program array must be of length " + 5);
+                throw new ArgumentException("Restricted by time program array must be of length " + Common.NUMBER_OF_TIME_PROGRAMS);
             }
             if (rTDRestrictedByTimeDelay.Length < 4)
             {
