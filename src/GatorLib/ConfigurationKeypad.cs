@@ -84,21 +84,21 @@ namespace GatorLib
                 throw new ArgumentException("Tag IDs array must be of length " + 51);
             }
 
-            if (daysOff.Length < 30)
+            if (daysOff.Length < Common.NUMBER_OF_DAYS_OFF)
             {
-                throw new ArgumentException("Days off array must be of length " + 30);
+                throw new ArgumentException("Days off array must be of length " + Common.NUMBER_OF_DAYS_OFF);
             }
-            if (daysOn.Length < 30)
+            if (daysOn.Length < Common.NUMBER_OF_DAYS_ON)
             {
-                throw new ArgumentException("Days on array must be of length " + 30);
+                throw new ArgumentException("Days on array must be of length " + Common.NUMBER_OF_DAYS_ON);
             }
-            if (timeDelays.Length < 5)
+            if (timeDelays.Length < Common.NUMBER_OF_TIME_DELAYS)
             {
-                throw new ArgumentException("Time delays array must be of length " + 5);
+                throw new ArgumentException("Time delays array must be of length " + Common.NUMBER_OF_TIME_DELAYS);
             }
-            if (timePrograms.Length < 5)
+            if (timePrograms.Length < Common.NUMBER_OF_TIME_PROGRAMS)
             {
-                throw new ArgumentException("Time programs array must be of length " + 5);
+                throw new ArgumentException("Time programs array must be of length " + Common.NUMBER_OF_TIME_PROGRAMS);
             }
 
             //always a lockIO configuration must exist - also when no locks are in the system
@@ -109,9 +109,9 @@ namespace GatorLib
             }
             // Only the first 15 flags are copied, one into each TimeDelayLockAffectedNN property.
             // Any further flags are ignored.
-            if (timeDelayLocksAffected.Length < 15)
+            if (timeDelayLocksAffected.Length < Common.MAX_NUMBER_OF_LOCKS)
             {
-                throw new ArgumentException("Number of locks affected by TD array must be of length " + 15 + ")");
+                throw new ArgumentException("Number of locks affected by TD array must be of length " + Common.MAX_NUMBER_OF_LOCKS + ")");
             }
 
             // Goes through the TagIDs setter, whose 51-entry rule is the same as the check above.
@@ -184,8 +184,8 @@ namespace GatorLib
             }
             // Starts with 15 I/O entries whatever NumberOfLocks the new SystemConfiguration
             // reports.
-            _lockIOConfig = new List<KeypadLockIOConfig>(15);
-            for (int i = 0; i < 15; i++)
+            _lockIOConfig = new List<KeypadLockIOConfig>(Common.MAX_NUMBER_OF_LOCKS);
+            for (int i = 0; i < Common.MAX_NUMBER_OF_LOCKS; i++)
             {
                 _lockIOConfig.Add(new KeypadLockIOConfig());
             }
@@ -399,7 +399,7 @@ namespace GatorLib
         {
             // Wraps the lock number modulo 15. For example, 17 becomes 2. It is then checked
             // against the current list size.
-            lockNo %= 15;
+            lockNo %= Common.MAX_NUMBER_OF_LOCKS;
             if (lockNo >= _lockIOConfig.Count)
             {
                 throw new ArgumentOutOfRangeException("lockNo");

@@ -6,7 +6,7 @@ namespace GatorLib
 {
     /// <summary>
     /// Settings for the whole lock system. Per-lock lists and the signal box array are always sized
-    /// to MAX_NO_OF_LOCKS, and NumberOfLocks only limits which indexes the per-lock accessors
+    /// to MAX_NUMBER_OF_LOCKS, and NumberOfLocks only limits which indexes the per-lock accessors
     /// accept.
     /// </summary>
     public partial class SystemConfiguration
@@ -18,7 +18,7 @@ namespace GatorLib
         private bool[] _signalBoxAssigned;
 
         /// <summary>
-        /// Always filled with MAX_NO_OF_LOCKS entries by both constructors. Removing entries breaks
+        /// Always filled with MAX_NUMBER_OF_LOCKS entries by both constructors. Removing entries breaks
         /// the index lookups in the per-lock accessors.
         /// </summary>
         public List<AutoCloseTime> AutoCloseTimes;
@@ -97,7 +97,7 @@ namespace GatorLib
         public void setAutoCloseTime(byte lockNo, ushort autoCloseTime)
         {
             // Unlike the other per-lock accessors, the lock number is not wrapped modulo
-            // MAX_NO_OF_LOCKS here. Any lockNo at or above NumberOfLocks throws.
+            // MAX_NUMBER_OF_LOCKS here. Any lockNo at or above NumberOfLocks throws.
             if (lockNo >= NumberOfLocks) throw new ArgumentOutOfRangeException("Lock number must not be greater than number of locks in the system");
 
             AutoCloseTimes[lockNo].Time = autoCloseTime;

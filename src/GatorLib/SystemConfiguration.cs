@@ -26,19 +26,19 @@ namespace GatorLib
 
             // Every per-lock array must cover all 15 slots, so the per-lock lists built below
             // always hold exactly 15 entries whatever NumberOfLocks is.
-            if (autoCloseTimes.Length != 15)
-                throw new ArgumentException("Auto close times array must be of length " + 15.ToString());
-            if (lockTypes.Length != 15)
-                throw new ArgumentException("Lock types array must be of length " + 15.ToString());
-            if (signalBoxAssigned.Length != 15)
-                throw new ArgumentException("Signal box assignment array must be of length " + 15.ToString());
+            if (autoCloseTimes.Length != Common.MAX_NUMBER_OF_LOCKS)
+                throw new ArgumentException("Auto close times array must be of length " + Common.MAX_NUMBER_OF_LOCKS.ToString());
+            if (lockTypes.Length != Common.MAX_NUMBER_OF_LOCKS)
+                throw new ArgumentException("Lock types array must be of length " + Common.MAX_NUMBER_OF_LOCKS.ToString());
+            if (signalBoxAssigned.Length != Common.MAX_NUMBER_OF_LOCKS)
+                throw new ArgumentException("Signal box assignment array must be of length " + Common.MAX_NUMBER_OF_LOCKS.ToString());
 
-            AutoCloseTimes = new List<AutoCloseTime>(15);
+            AutoCloseTimes = new List<AutoCloseTime>(Common.MAX_NUMBER_OF_LOCKS);
 
             for (int i = 0; i < autoCloseTimes.Length; i++)
                 AutoCloseTimes.Add(new AutoCloseTime(autoCloseTimes[i]));
 
-            AllLockTypes = new List<ConfigurationLock.LOCK_TYPES>(15);
+            AllLockTypes = new List<ConfigurationLock.LOCK_TYPES>(Common.MAX_NUMBER_OF_LOCKS);
 
             for (int i = 0; i < lockTypes.Length; i++)
                 AllLockTypes.Add(lockTypes[i]);
@@ -86,17 +86,17 @@ namespace GatorLib
         /// </summary>
         public SystemConfiguration()
         {
-            AutoCloseTimes = new List<AutoCloseTime>(15);
+            AutoCloseTimes = new List<AutoCloseTime>(Common.MAX_NUMBER_OF_LOCKS);
 
-            for (int i = 0; i < 15; i++)
+            for (int i = 0; i < Common.MAX_NUMBER_OF_LOCKS; i++)
                 AutoCloseTimes.Add(new AutoCloseTime());
 
-            AllLockTypes = new List<ConfigurationLock.LOCK_TYPES>(15);
+            AllLockTypes = new List<ConfigurationLock.LOCK_TYPES>(Common.MAX_NUMBER_OF_LOCKS);
 
-            for (int i = 0; i < 15; i++)
+            for (int i = 0; i < Common.MAX_NUMBER_OF_LOCKS; i++)
                 AllLockTypes.Add(ConfigurationLock.LOCK_TYPES.INVALID);
 
-            _signalBoxAssigned = new bool[15];
+            _signalBoxAssigned = new bool[Common.MAX_NUMBER_OF_LOCKS];
 
             NumberOfLocks = 1;
             NumberOfAdditionalKeypads = 0;
@@ -121,7 +121,7 @@ namespace GatorLib
         {
             // Wrapping folds a B-channel index onto its A slot, e.g. 17 becomes 2, so both
             // channels share one entry per lock position.
-            lockNo %= 15;
+            lockNo %= Common.MAX_NUMBER_OF_LOCKS;
 
             // Checked after wrapping, so 17 passes when NumberOfLocks is 3 but 18 does not.
             if (lockNo >= NumberOfLocks)
@@ -132,7 +132,7 @@ namespace GatorLib
 
         public bool getSignalBoxAssigned(byte lockNo)
         {
-            lockNo %= 15;
+            lockNo %= Common.MAX_NUMBER_OF_LOCKS;
 
             if (lockNo >= NumberOfLocks)
                 throw new ArgumentOutOfRangeException("Lock number must not be greater than number of locks in the system");
@@ -145,7 +145,7 @@ namespace GatorLib
         /// </summary>
         public AutoCloseTime getAutoCloseTimeObj(byte lockNo)
         {
-            lockNo %= 15;
+            lockNo %= Common.MAX_NUMBER_OF_LOCKS;
 
             if (lockNo >= NumberOfLocks)
                 throw new ArgumentOutOfRangeException("Lock number must not be greater than number of locks in the system");
@@ -155,7 +155,7 @@ namespace GatorLib
 
         public ushort getAutoCloseTime(byte lockNo)
         {
-            lockNo %= 15;
+            lockNo %= Common.MAX_NUMBER_OF_LOCKS;
 
             if (lockNo >= NumberOfLocks)
                 throw new ArgumentOutOfRangeException("Lock number must not be greater than number of locks in the system");
@@ -194,10 +194,10 @@ namespace GatorLib
             {
                 // Valid range is 1 to 15 inclusive; out-of-range values throw before listeners are
                 // notified or the field changes.
-                if (value > 15)
-                    throw new ArgumentOutOfRangeException("Number of locks must be in range from 1 to " + 15.ToString("0"));
+                if (value > Common.MAX_NUMBER_OF_LOCKS)
+                    throw new ArgumentOutOfRangeException("Number of locks must be in range from 1 to " + Common.MAX_NUMBER_OF_LOCKS.ToString("0"));
                 if (value < 1)
-                    throw new ArgumentOutOfRangeException("Number of locks must be in range from 1 to " + 15.ToString("0"));
+                    throw new ArgumentOutOfRangeException("Number of locks must be in range from 1 to " + Common.MAX_NUMBER_OF_LOCKS.ToString("0"));
 
                 // Listeners run before the new value is stored, so reading NumberOfLocks inside a
                 // handler still yields the old count; the event args carry both.
