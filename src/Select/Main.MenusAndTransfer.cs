@@ -98,9 +98,9 @@ namespace Select
                 try
                 {
                     // No clock value is stored in a file; default(DateTime) is the same value the
-                    // serial path uses when RTC sync is off. The returned array is shown only to
+                    // serial path uses when RTC sync is off. The returned hash is shown only to
                     // UNIVERSAL licences.
-                    byte[] array = _overallConfig.createDKConfigBuffer(ref buffer, (byte)_systemTopology.SelectedLock, default(DateTime), !toolStripMenuItemIButtonTargetLockRestriction.Checked);
+                    byte[] configHash = _overallConfig.createDKConfigBuffer(ref buffer, (byte)_systemTopology.SelectedLock, default(DateTime), !toolStripMenuItemIButtonTargetLockRestriction.Checked);
                     binaryWriter = new BinaryWriter(saveFileDialog.OpenFile());
                     // The file is all 256 pages of 32 bytes, 8192 bytes in total, the same size
                     // the open path reads back.
@@ -112,7 +112,7 @@ namespace Select
                     {
                         // Shows the bytes as hex with the dashes removed. For example, {0x1A,
                         // 0x2B} gives "1A2B".
-                        text = text + " " + BitConverter.ToString(array).Replace("-", "");
+                        text = text + " " + BitConverter.ToString(configHash).Replace("-", "");
                     }
                     MessageBox.Show(text);
                     return;
@@ -152,8 +152,8 @@ namespace Select
         {
             // Pads the name with spaces up to MaxLength. For example, MaxLength 16 and "Front" add
             // 11 spaces. A full box adds nothing.
-            int num = textBoxConfigName.MaxLength - textBoxConfigName.TextLength;
-            for (int i = 0; i < num; i++)
+            int padding = textBoxConfigName.MaxLength - textBoxConfigName.TextLength;
+            for (int i = 0; i < padding; i++)
             {
                 textBoxConfigName.AppendText(" ");
             }
@@ -176,26 +176,26 @@ namespace Select
         /// </summary>
         private bool handleUARTComCommand(GatorLib.UARTCom com, byte[] data, byte dataLength, ref byte[,] configBufferIn, byte[,] configBufferOut)
         {
-            byte[] data2 = new byte[100];
+            byte[] reply = new byte[100];
             byte[] parseBuffer = new byte[8192];
             byte command = data[3];
             switch (command)
             {
-                case 170:
-                    data2[0] = 171;
-                    data2[1] = 0;
-                    com.send(data[0], data2, 1);
+                case (byte)UARTCom.COMMANDS.C_UART_CMD_CHECK_ACTIVE:
+                    reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_CHECK_ACTIVE_OK;
+                    reply[1] = 0;
+                    com.send(data[0], reply, 1);
                     return true;
-                case 1:
+                case (byte)UARTCom.COMMANDS.C_UART_CMD_REQUEST_MEMORY_PAGE:
                     {
-                        int num2 = 0;
+                        int progress = 0;
                         // Sending pages to the lock is refused until this lock's configuration has
                         // been read from a lock. Opening a .glc file clears the flag.
                         if (!_overallConfig.LockConfig[_systemTopology.SelectedLock].readFromLock)
                         {
-                            data2[0] = 172;
-                            data2[1] = 0;
-                            com.send(data[0], data2, 2);
+                            reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_END_CON;
+                            reply[1] = 0;
+                            com.send(data[0], reply, 2);
                             com.close();
                             MessageBox.Show(_localizer.Translate("_errorInvalidUploadBeforeDownload"));
                             toolStripProgressBarMain.Value = 0;
@@ -206,11 +206,11 @@ namespace Select
                         // channel must agree with the half of the range: locks 0 to 14 are on
                         // channel 0, locks 15 to 29 on channel 1. For example, SelectedLock 17
                         // needs LastTargetLock 34 on channel 1.
-                        if (_systemTopology.SelectedLock % 15 != com.LastTargetLock - 32 || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock >= 15) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < 15))
+                        if (_systemTopology.SelectedLock % 15 != com.LastTargetLock - UARTCom.LOCK_BASE_ADDRESS || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock >= 15) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < 15))
                         {
-                            data2[0] = 172;
-                            data2[1] = 0;
-                            com.send(data[0], data2, 2);
+                            reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_END_CON;
+                            reply[1] = 0;
+                            com.send(data[0], reply, 2);
                             com.close();
                             MessageBox.Show(_localizer.Translate("_errorSelectedLockMismatch"));
                             toolStripProgressBarMain.Value = 0;
@@ -219,14 +219,14 @@ namespace Select
                         // The page number arrives little-endian in data[5] (low) and data[6]
                         // (high). For example, 0x10, 0x01 gives 272, which is refused because the
                         // buffer holds 256 pages.
-                        ushort num3 = data[6];
-                        num3 <<= 8;
-                        num3 += data[5];
-                        if (num3 >= configBufferOut.GetLength(0))
+                        ushort pageNumber = data[6];
+                        pageNumber <<= 8;
+                        pageNumber += data[5];
+                        if (pageNumber >= configBufferOut.GetLength(0))
                         {
-                            data2[0] = 172;
-                            data2[1] = 0;
-                            com.send(data[0], data2, 2);
+                            reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_END_CON;
+                            reply[1] = 0;
+                            com.send(data[0], reply, 2);
                             com.close();
                             MessageBox.Show(_localizer.Translate("_errorConnection"));
                             toolStripProgressBarMain.Value = 0;
@@ -234,20 +234,20 @@ namespace Select
                         }
                         // The reply is 16, then the length 32, then the 32 page bytes, for 34
                         // bytes in all.
-                        data2[0] = 16;
-                        data2[1] = 32;
-                        Array.Copy(SelretraDS1996Class.helperGetPageFromArray(configBufferOut, num3), 0, data2, 2, 32);
-                        com.send(data[0], data2, 34);
+                        reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_MEMORY_PAGE;
+                        reply[1] = 32;
+                        Array.Copy(SelretraDS1996Class.helperGetPageFromArray(configBufferOut, pageNumber), 0, reply, 2, 32);
+                        com.send(data[0], reply, 34);
                         com.lastCommand = UARTCom.COMMANDS.C_UART_CMD_REQUEST_MEMORY_PAGE;
-                        if (num3 > 4)
+                        if (pageNumber > 4)
                         {
                             // Progress counts pages after page 4 over 84 pages. Page 46 gives (42
                             // * 100) / 84 = 50. Pages 0 to 4 leave the bar unchanged, and from
                             // page 88 on it shows 100.
-                            num2 = (num3 - 4) * 100 / 84;
-                            if (num2 <= 100)
+                            progress = (pageNumber - 4) * 100 / 84;
+                            if (progress <= 100)
                             {
-                                toolStripProgressBarMain.Value = num2;
+                                toolStripProgressBarMain.Value = progress;
                             }
                             else
                             {
@@ -256,24 +256,24 @@ namespace Select
                         }
                         return true;
                     }
-                case 2:
+                case (byte)UARTCom.COMMANDS.C_UART_CMD_STORE_MEMORY_PAGE:
                     {
-                        int num = 0;
-                        ushort num3 = data[6];
-                        num3 <<= 8;
-                        num3 += data[5];
+                        int progress = 0;
+                        ushort pageNumber = data[6];
+                        pageNumber <<= 8;
+                        pageNumber += data[5];
                         if (_systemTopology.Locks.Count == 0)
                         {
                             // With no locks known yet, the selection is taken from the lock that
                             // reported itself. For example, target 35 on channel 1 gives 3 + 15 =
                             // 18.
-                            _systemTopology.SelectedLock = com.LastTargetLock - 32 + com.LastCawibusChannel * 15;
+                            _systemTopology.SelectedLock = com.LastTargetLock - UARTCom.LOCK_BASE_ADDRESS + com.LastCawibusChannel * 15;
                         }
-                        if (_systemTopology.SelectedLock % 15 != com.LastTargetLock - 32 || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock >= 15) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < 15))
+                        if (_systemTopology.SelectedLock % 15 != com.LastTargetLock - UARTCom.LOCK_BASE_ADDRESS || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock >= 15) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < 15))
                         {
-                            data2[0] = 172;
-                            data2[1] = 0;
-                            com.send(data[0], data2, 2);
+                            reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_END_CON;
+                            reply[1] = 0;
+                            com.send(data[0], reply, 2);
                             com.close();
                             MessageBox.Show(_localizer.Translate("_errorSelectedLockMismatch"));
                             toolStripProgressBarMain.Value = 0;
@@ -281,11 +281,11 @@ namespace Select
                         }
                         // The payload starts at data[7], so a page needs at least 7 + 32 = 39
                         // bytes of data.
-                        if (num3 >= configBufferIn.GetLength(0) || configBufferIn.GetLength(1) < 32 || data.Length < 7 + 32)
+                        if (pageNumber >= configBufferIn.GetLength(0) || configBufferIn.GetLength(1) < 32 || data.Length < 7 + 32)
                         {
-                            data2[0] = 172;
-                            data2[1] = 0;
-                            com.send(data[0], data2, 2);
+                            reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_END_CON;
+                            reply[1] = 0;
+                            com.send(data[0], reply, 2);
                             com.close();
                             MessageBox.Show(_localizer.Translate("_errorConnection"));
                             toolStripProgressBarMain.Value = 0;
@@ -293,18 +293,18 @@ namespace Select
                         }
                         for (int i = 0; i < 32; i++)
                         {
-                            configBufferIn[num3, i] = data[7 + i];
+                            configBufferIn[pageNumber, i] = data[7 + i];
                         }
-                        data2[0] = 32;
-                        data2[1] = 0;
-                        com.send(data[0], data2, 2);
+                        reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_STORE_MEMORY_PAGE_OK;
+                        reply[1] = 0;
+                        com.send(data[0], reply, 2);
                         com.lastCommand = UARTCom.COMMANDS.C_UART_CMD_STORE_MEMORY_PAGE;
-                        if (num3 > 4)
+                        if (pageNumber > 4)
                         {
-                            num = (num3 - 4) * 100 / 84;
-                            if (num <= 100)
+                            progress = (pageNumber - 4) * 100 / 84;
+                            if (progress <= 100)
                             {
-                                toolStripProgressBarMain.Value = num;
+                                toolStripProgressBarMain.Value = progress;
                             }
                             else
                             {
@@ -313,10 +313,10 @@ namespace Select
                         }
                         return true;
                     }
-                case 172:
-                    data2[0] = 172;
-                    data2[1] = 0;
-                    com.send(data[0], data2, 2);
+                case (byte)UARTCom.COMMANDS.C_UART_CMD_END_CON:
+                    reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_END_CON;
+                    reply[1] = 0;
+                    com.send(data[0], reply, 2);
                     com.close();
                     // Setting both to 255 makes LastTargetLock - 32 equal 223, which never matches
                     // SelectedLock % 15. Page requests are then refused until a new status 173
@@ -346,14 +346,14 @@ namespace Select
                     // Every path here returns false, so a 172 always ends the receive loop in
                     // buttonUSBConn_Click.
                     return false;
-                case 173:
-                    data2[0] = 174;
-                    data2[1] = 0;
-                    com.send(data[0], data2, 2);
+                case (byte)UARTCom.COMMANDS.C_UART_CMD_SEND_STATUS:
+                    reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_STATUS_ACK;
+                    reply[1] = 0;
+                    com.send(data[0], reply, 2);
                     com.lastCommand = UARTCom.COMMANDS.C_UART_CMD_SEND_STATUS;
                     // Only a status of type 2 carries a target lock (data[7]) and a channel
                     // (data[8]). Cases 1 and 2 check against these values.
-                    if (data[5] == 2)
+                    if (data[5] == (byte)UARTCom.STATUS.C_UART_STATUS_SEND_TARGET_LOCK)
                     {
                         com.LastTargetLock = data[7];
                         com.LastCawibusChannel = data[8];
@@ -393,23 +393,23 @@ namespace Select
             }
             // The controls stay disabled for the whole exchange, which runs on this thread until a
             // frame ends it.
-            GatorLib.UARTCom uARTCom = new GatorLib.UARTCom(_usbCOM);
+            GatorLib.UARTCom uartCom = new GatorLib.UARTCom(_usbCOM);
             buttonDownloadConfig.Enabled = false;
             buttonUploadConfig.Enabled = false;
-            bool flag;
+            bool keepReceiving;
             do
             {
-                length = uARTCom.receive(out data, 30000ul);
+                length = uartCom.receive(out data, receptionTimeout);
                 // The command byte is data[3], so any frame shorter than 4 bytes, including a
                 // timeout, ends the session.
                 if (length < 4)
                 {
-                    uARTCom.close();
+                    uartCom.close();
                     break;
                 }
-                flag = handleUARTComCommand(uARTCom, data, length, ref configBufferIn, configBufferOut);
+                keepReceiving = handleUARTComCommand(uartCom, data, length, ref configBufferIn, configBufferOut);
             }
-            while (flag);
+            while (keepReceiving);
             buttonDownloadConfig.Enabled = true;
             buttonUploadConfig.Enabled = true;
         }
@@ -465,32 +465,32 @@ namespace Select
                     // (bytes 0-1), its start page (2-3), the page count of section B (4-5) and its
                     // start page (6-7). If the file is shorter than 8192 bytes, ReadBytes returns
                     // fewer bytes.
-                    byte[] array = binaryReader.ReadBytes(8192);
-                    ushort num = array[3];
-                    num <<= 8;
-                    num += array[2];
-                    ushort num2 = array[1];
-                    num2 <<= 8;
-                    num2 += array[0];
+                    byte[] fileBuffer = binaryReader.ReadBytes(8192);
+                    ushort startPageA = fileBuffer[3];
+                    startPageA <<= 8;
+                    startPageA += fileBuffer[2];
+                    ushort pageCountA = fileBuffer[1];
+                    pageCountA <<= 8;
+                    pageCountA += fileBuffer[0];
                     // Both sections are copied out before anything is written back, because the
                     // write-back overwrites the header and can overwrite source pages. For
                     // example, A = 2 pages at page 4 and B = 3 pages at page 6 give bytes 0-63 = A
                     // and 64-159 = B.
-                    byte[] destinationArray = new byte[num2 * 32];
-                    Array.Copy(array, num * 32, destinationArray, 0, num2 * 32);
-                    ushort num3 = array[7];
-                    num3 <<= 8;
-                    num3 += array[6];
-                    ushort num4 = array[5];
-                    num4 <<= 8;
-                    num4 += array[4];
-                    byte[] array2 = new byte[num4 * 32];
-                    Array.Copy(array, num3 * 32, array2, 0, num4 * 32);
-                    // Bytes after the two sections keep their file contents. Offsets outside the
-                    // array throw, and the catch below shows the exception.
-                    Array.Copy(destinationArray, array, num2 * 32);
-                    Array.Copy(array2, 0, array, num2 * 32, num4 * 32);
-                    _overallConfig.parseConfigurationBuffer(array, (byte)_systemTopology.SelectedLock);
+                    byte[] sectionA = new byte[pageCountA * 32];
+                    Array.Copy(fileBuffer, startPageA * 32, sectionA, 0, pageCountA * 32);
+                    ushort startPageB = fileBuffer[7];
+                    startPageB <<= 8;
+                    startPageB += fileBuffer[6];
+                    ushort pageCountB = fileBuffer[5];
+                    pageCountB <<= 8;
+                    pageCountB += fileBuffer[4];
+                    byte[] sectionB = new byte[pageCountB * 32];
+                    Array.Copy(fileBuffer, startPageB * 32, sectionB, 0, pageCountB * 32);
+                    // Bytes after the two sections keep their file contents. Offsets outside
+                    // fileBuffer throw, and the catch below shows the exception.
+                    Array.Copy(sectionA, fileBuffer, pageCountA * 32);
+                    Array.Copy(sectionB, 0, fileBuffer, pageCountA * 32, pageCountB * 32);
+                    _overallConfig.parseConfigurationBuffer(fileBuffer, (byte)_systemTopology.SelectedLock);
                     _overallConfig.LockConfig[_systemTopology.SelectedLock].readFromLock = false;
                 }
                 catch (Exception ex)

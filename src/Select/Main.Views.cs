@@ -488,7 +488,7 @@ namespace Select
                 // [7] Years
                 ComboBox ComboBoxProfileLifeTimeYears = new ComboBox();
                 ComboBoxProfileLifeTimeYears.Name = tableLayoutPanelProfileRightsCommonLifetime.Name + "ComboBoxProfileLifetimeYears" + profileCounter.ToString("00");
-                foreach (object item in Enumerable.Range(0, SYSTEM_OVERVIEW_PADDING).Cast<Object>().ToArray())
+                foreach (object item in Enumerable.Range(0, 10).Cast<Object>().ToArray())
                 {
                     ComboBoxProfileLifeTimeYears.Items.Add(item);
                 }
