@@ -46,11 +46,11 @@ namespace bpac
                     this.Init();
                 }
                 IPrintEvents_SinkHelper iPrintEvents_SinkHelper = new IPrintEvents_SinkHelper();
-                int num = 0;
+                int cookie = 0;
                 // The sink is advised before it is stored. The returned cookie identifies it for
                 // removal.
-                this.m_ConnectionPoint.Advise(iPrintEvents_SinkHelper, out num);
-                iPrintEvents_SinkHelper.m_dwCookie = num;
+                this.m_ConnectionPoint.Advise(iPrintEvents_SinkHelper, out cookie);
+                iPrintEvents_SinkHelper.m_dwCookie = cookie;
                 iPrintEvents_SinkHelper.m_PrintedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(iPrintEvents_SinkHelper);
             }
@@ -72,17 +72,17 @@ namespace bpac
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num = 0;
+                    int index = 0;
                     if (0 < count)
                     {
                         while (true)
                         {
-                            IPrintEvents_SinkHelper iPrintEvents_SinkHelper = (IPrintEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+                            IPrintEvents_SinkHelper iPrintEvents_SinkHelper = (IPrintEvents_SinkHelper)this.m_aEventSinkHelpers[index];
                             // Only the first sink holding an equal delegate is removed. A handler
                             // added twice needs two removals.
                             if (iPrintEvents_SinkHelper.m_PrintedDelegate != null && iPrintEvents_SinkHelper.m_PrintedDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(iPrintEvents_SinkHelper.m_dwCookie);
                                 // count is the number before removal. When the last sink goes, the
                                 // connection point is released and state is cleared, so the next
@@ -95,7 +95,7 @@ namespace bpac
                                 }
                                 break;
                             }
-                            if (++num >= count)
+                            if (++index >= count)
                             {
                                 break;
                             }
