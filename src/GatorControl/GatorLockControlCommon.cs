@@ -410,7 +410,7 @@ namespace GatorControl
         /// <summary>
         /// Constructor
         /// </summary>
-        /// <param name="selretraPort">a proper selreTra port object (quabeVikrary)</param>
+        /// <param name="selretraPort">a proper selreTra port object (library)</param>
         public GatorLockControlV2(QuabeVik.QuabeVik selretraPort)
         {
             selreTraPort = selretraPort;
