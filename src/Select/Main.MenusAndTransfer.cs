@@ -206,7 +206,7 @@ namespace Select
                         // channel must agree with the half of the range: locks 0 to 14 are on
                         // channel 0, locks 15 to 29 on channel 1. For example, SelectedLock 17
                         // needs LastTargetLock 34 on channel 1.
-                        if (_systemTopology.SelectedLock % 15 != com.LastTargetLock - UARTCom.LOCK_BASE_ADDRESS || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock >= 15) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < 15))
+                        if (_systemTopology.SelectedLock % Common.MAX_NUMBER_OF_LOCKS != com.LastTargetLock - UARTCom.LOCK_BASE_ADDRESS || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock >= Common.MAX_NUMBER_OF_LOCKS) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < Common.MAX_NUMBER_OF_LOCKS))
                         {
                             reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_END_CON;
                             reply[1] = 0;
@@ -267,9 +267,9 @@ namespace Select
                             // With no locks known yet, the selection is taken from the lock that
                             // reported itself. For example, target 35 on channel 1 gives 3 + 15 =
                             // 18.
-                            _systemTopology.SelectedLock = com.LastTargetLock - UARTCom.LOCK_BASE_ADDRESS + com.LastCawibusChannel * 15;
+                            _systemTopology.SelectedLock = com.LastTargetLock - UARTCom.LOCK_BASE_ADDRESS + com.LastCawibusChannel * Common.MAX_NUMBER_OF_LOCKS;
                         }
-                        if (_systemTopology.SelectedLock % 15 != com.LastTargetLock - UARTCom.LOCK_BASE_ADDRESS || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock >= 15) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < 15))
+                        if (_systemTopology.SelectedLock % Common.MAX_NUMBER_OF_LOCKS != com.LastTargetLock - UARTCom.LOCK_BASE_ADDRESS || (com.LastCawibusChannel == 0 && _systemTopology.SelectedLock >= Common.MAX_NUMBER_OF_LOCKS) || (com.LastCawibusChannel == 1 && _systemTopology.SelectedLock < Common.MAX_NUMBER_OF_LOCKS))
                         {
                             reply[0] = (byte)UARTCom.COMMANDS.C_UART_CMD_END_CON;
                             reply[1] = 0;
