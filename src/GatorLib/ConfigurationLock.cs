@@ -89,10 +89,10 @@ namespace GatorLib
             this.Users = new List<User>(Common.NUMBER_OF_USERS);
             for (int j = 0; j < Common.NUMBER_OF_USERS; j++)
             {
-                User item = new User((byte) j, localizer);
+                User user = new User((byte) j, localizer);
                 // Subscribing keeps each user's profile object in step with its profile id.
-                item.PIDChangedEvent += new User.PIDChangedDelegate(this.User_PIDChangedEvent);
-                this.Users.Add(item);
+                user.PIDChangedEvent += new User.PIDChangedDelegate(this.User_PIDChangedEvent);
+                this.Users.Add(user);
             }
             this._silentAlarmModifier = 0;
             this.LockType = new LockTypes(LOCK_TYPES.INVALID);
